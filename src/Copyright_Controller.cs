@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Copyright_Controller : MonoBehaviour
+{
+	public Text copyrightText;
+
+	private void Start()
+	{
+		string platform;
+		if ((platform = Status.platform) != null)
+		{
+			if (platform == "windows_mpc_premium")
+			{
+				this.copyrightText.text = Localizator.fGetText("copyrights_txt_mpc");
+				return;
+			}
+			if (platform == "windows_fgp_premium")
+			{
+				this.copyrightText.text = Localizator.fGetText("copyrights_txt_fgp");
+				return;
+			}
+			if (platform == "windows_mrg_premium")
+			{
+				this.copyrightText.text = Localizator.fGetText("copyrights_txt_mrg");
+				return;
+			}
+		}
+		this.copyrightText.enabled = false;
+	}
+}
