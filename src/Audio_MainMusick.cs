@@ -67,11 +67,11 @@ public class Audio_MainMusick : MonoBehaviour
 
 	private void OnEnable()
 	{
-		SceneManager.sceneLoaded += new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded += new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
 	}
 
 	private void OnDisable()
 	{
-		SceneManager.sceneLoaded -= new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded -= new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
 	}
 }
