@@ -40,7 +40,7 @@ public class GriddleFinish : MonoBehaviour
     }
     private IEnumerator fDecrementVolume()
     {
-        float cashedMusickVolume = Options.SoundVolume;
+        float cashedMusickVolume = Options.MusicVolume;
         // Music fades by decrementMusick per second until it falls to half the cached volume.
         while (Options.MusicVolume > cashedMusickVolume / 2)
         {

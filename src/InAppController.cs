@@ -12,6 +12,7 @@ public class InAppController : MonoBehaviour {
 
     void Start()
     {
+        gate = this;
         if (!Status.isMobile)
         {
             Destroy(this);
@@ -25,8 +26,6 @@ public class InAppController : MonoBehaviour {
             Unibiller.onPurchaseFailed += onFailed;
             Unibiller.onPurchaseCompleteEvent += onPurchased;
             Unibiller.Initialise();                                             // запуск окна покупок
-
-            gate = this;
         }
     }
 

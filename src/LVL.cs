@@ -86,12 +86,12 @@ public class LVL {
             pack++;
             lvl = 0;
         }
+        if (pack > PackCount - 1) // Последний уровень игры
+            return;
         // The first level of a new world opens only when the star total reaches WorldCost for that
         // world.
         if (pack % PacksInWorld == 0 && lvl == 0) { // Достигнут новый мир, нужно набрать очки
              if (fGetAllStars() >= WorldCost[pack / PacksInWorld]) {
-                 // Only this branch checks bounds. The else branch below can go past the last pack
-                 // if it is called on the final level.
                  if (pack < PackCount && lvl < LevelsInPack) { // Уровень не последний 
                      LevelOpen[pack, lvl] = true;
                  }

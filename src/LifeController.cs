@@ -26,7 +26,9 @@ public class LifeController : MonoBehaviour
 
 	private void Start()
 	{
-		this.lifesObject.gameObject.SetActive(false);
+		this.lifesObject.gameObject.SetActive(Status.useLifes);
+		if (Status.useLifes)
+			this.InvokeRepeating("fUpdateLifes", 0f, UPDATE_TIMEOUT);
 	}
 
 	public void fShowLifes()
@@ -65,6 +67,12 @@ public class LifeController : MonoBehaviour
 
 	public void fDecrementLife()
 	{
+		if (LVL.gate.Lifes > 0)
+			LVL.gate.Lifes--;
+		this.fSetTimeOfNewLife();
+		this.fShowLifes();
+		ProfilerSaver.fSaveShop();
+		ProfilerSaver.fSaveFile();
 	}
 
 	private void fSetTimeOfNewLife()

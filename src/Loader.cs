@@ -22,6 +22,7 @@ public class Loader : MonoBehaviour {
             Options.GameCursor = false;
         Options.fLoadCursor();
         Localizator.fSetLocalization();
+        Prices.fSetPrices();
         ProfilerPreload.fFirstLoad();
     }
 }

@@ -107,8 +107,8 @@ using System;
         }
         void fFinish()
         {
-            // The mini-game flag is indexed by the selected pack divided by LevelsInPack.
-            LVL.gate.MiniGame[LVL.gate.PackSelect / LVL.gate.LevelsInPack] = true;
+            // The mini-game flag is the one of the selected pack in PacksOfMiniGame.
+            LVL.gate.MiniGame[System.Array.IndexOf(LVL.gate.PacksOfMiniGame, LVL.gate.PackSelect)] = true;
             TrophiesController.fAddMiniGame();
             ProfilerSaver.fSaveMiniGame();
             ProfilerSaver.fSaveTrophies();
