@@ -1,0 +1,54 @@
+// Stand-in for Unity's engine: Application (data path, platform, language, quit, log messages) and Debug.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+    public enum SystemLanguage { English, French, German, Russian }
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+    public static class Application
+    {
+        /// <summary>Settable by the host (tests use a temp folder): dataPath + "/../Resources" is the output's Resources folder by default.</summary>
+        public static string dataPath { get; set; }
+        /// <summary>Settable by the host.</summary>
+        public static RuntimePlatform platform { get; set; }
+        /// <summary>Settable by the host.</summary>
+        public static SystemLanguage systemLanguage { get; set; }
+        /// <summary>Settable by the host: true runs the game as in the editor (cheats on).</summary>
+        public static bool isEditor { get; set; }
+        public static string productName { get; set; }
+        public static event LogCallback logMessageReceived;
+
+        static Application() { fReset(); }
+
+        internal static void fReset()
+        {
+            dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
+            platform = RuntimePlatform.WindowsPlayer;
+            systemLanguage = SystemLanguage.English;
+            isEditor = false;
+            productName = "Game";
+            logMessageReceived = null;
+        }
+
+        // The quit happens at the end of the frame, after OnApplicationQuit, unless CancelQuit is called in it.
+        public static void Quit() { Player.quitRequested = true; }
+        public static void CancelQuit() { Player.quitCancelled = true; }
+
+        internal static void fLog(string condition, string stackTrace, LogType type)
+        {
+            Console.Error.WriteLine(type + ": " + condition);
+            if (logMessageReceived != null) logMessageReceived(condition, stackTrace, type);
+        }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) { Application.fLog(message + "", "", LogType.Log); }
+        public static void LogError(object message) { Application.fLog(message + "", "", LogType.Error); }
+        public static void LogException(Exception exception) { Application.fLog(exception.GetType().Name + ": " + exception.Message, exception.StackTrace, LogType.Exception); }
+    }
+}
