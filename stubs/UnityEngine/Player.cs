@@ -133,7 +133,7 @@ namespace UnityEngine
         // Unity's mouse events for the object under the pointer.
         static void Mouse()
         {
-            GameObject hit = Input.pointerObject != null && Input.pointerObject.activeInHierarchy ? Input.pointerObject : null;
+            GameObject hit = Input.pointerObject != null && Input.pointerObject.activeInHierarchy && Clickable(Input.pointerObject) ? Input.pointerObject : null;
             if (Input.GetMouseButtonDown(0)) { if (hit != null) { pressed = hit; Send(hit, "OnMouseDown"); } }
             else if (!Input.GetMouseButton(0) && pressed != null) { Send(pressed, "OnMouseUp"); pressed = null; }
             if (hit == hovered) { if (hit != null) Send(hit, "OnMouseOver"); }
@@ -142,6 +142,14 @@ namespace UnityEngine
                 if (hit != null) { Send(hit, "OnMouseEnter"); Send(hit, "OnMouseOver"); }
             }
             hovered = hit;
+        }
+
+        // As in Unity, only an object with an enabled collider gets the mouse events.
+        static bool Clickable(GameObject go)
+        {
+            Collider c = go.GetComponent<Collider>();
+            Collider2D c2 = go.GetComponent<Collider2D>();
+            return (c != null && c.enabled) || (c2 != null && c2.enabled);
         }
 
         static void Send(GameObject go, string message) { if (go != null) go.SendMessage(message, SendMessageOptions.DontRequireReceiver); }

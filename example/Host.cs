@@ -1,0 +1,318 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plays the Unity player's part: builds the scenes (HostScenes.cs), runs the player loop and turns
+/// typed lines into input; each command answers with what the screen shows.
+/// </summary>
+public static partial class Host
+{
+    public const string usage =
+@"press <Component>.<method> [args]  call a button's method on the active component (Component#n: the n-th one; an object name works too)
+cell <x> <y> [0|1] [down|up]       the board cell under the pointer: click it with mouse button 0 or 1, or only press/release
+drag <x1> <y1> <x2> <y2> [0|1]     paint (0) or cross (1) the line of cells from the first to the second
+mouse <button> down|up             press or release a mouse button where the pointer is
+key <KeyCode> [down|up]            press (and release) a key, e.g. key Return (any key), key Keypad1
+type <text>                        type into the active input field
+wait <seconds>                     let the game run
+show                               print the screen
+help                               this text
+quit                               quit the game";
+
+    /// <summary>
+    /// Seconds the game runs after each action, so that its animations and scene loads end.
+    /// </summary>
+    public static float settle = 2f;
+
+    /// <summary>
+    /// Root objects that the host built, in order; the screen and press look under them.
+    /// </summary>
+    public static List<GameObject> roots = new List<GameObject>();
+
+    /// <summary>
+    /// Starts the player as a build: premium (default), freemium or mobile.
+    /// </summary>
+    public static string fStart(string build)
+    {
+        Player.Reset();
+        roots.Clear();
+        // A new start of the game in the same process: the banners of the last one go.
+        Ad_AdMob.banners.Clear();
+        Player.resourceTexts["Platform"] = build == "freemium" ? "windows_mpc_freemium" : build == "mobile" ? "android_mpc_freemium" : "windows_mpc_premium";
+        Application.platform = build == "mobile" ? RuntimePlatform.Android : RuntimePlatform.WindowsPlayer;
+        Player.sceneBuilder = fBuild;
+        Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Splash");
+        Player.Frame();
+        return fScreen();
+    }
+
+    /// <summary>
+    /// Runs one typed line and returns the screen after it.
+    /// </summary>
+    public static string fCommand(string line)
+    {
+        string[] w = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0)
+            return fScreen();
+        try
+        {
+            switch (w[0])
+            {
+                case "help": return usage;
+                case "show": return fScreen();
+                case "wait": Player.Wait(fFloat(w[1])); return fScreen();
+                case "quit":
+                    Application.Quit();
+                    for (int i = 0; i < 10 && !Player.quit; i++)
+                        Player.Frame();
+                    return "bye";
+                case "press": fPress(w[1], w); break;
+                case "cell": fCell(w); break;
+                case "drag": fDrag(w); break;
+                case "mouse":
+                    Input.SetMouseButton(int.Parse(w[1]), w[2] == "down");
+                    Player.Frame();
+                    break;
+                case "key": fKey(w); break;
+                case "type": fType(line.Trim().Substring(5)); break;
+                default: return "unknown command, type help";
+            }
+        }
+        catch (Exception e)
+        {
+            return "error: " + (e is TargetInvocationException ? e.InnerException : e).Message + "\n" + fScreen();
+        }
+        Player.Wait(settle);
+        return fScreen();
+    }
+
+    static float fFloat(string s)
+    {
+        return float.Parse(s, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// Every live behaviour under the host's roots, active ones only.
+    /// </summary>
+    static List<MonoBehaviour> fBehaviours()
+    {
+        roots.RemoveAll(r => r == null);
+        List<MonoBehaviour> all = new List<MonoBehaviour>();
+        foreach (GameObject r in roots)
+            all.AddRange(r.GetComponentsInChildren<MonoBehaviour>());
+        return all;
+    }
+
+    /// <summary>
+    /// Calls the method as a button's onClick would; "Type#n" picks the n-th active one.
+    /// </summary>
+    static void fPress(string target, string[] w)
+    {
+        int dot = target.LastIndexOf('.');
+        string who = target.Substring(0, dot), name = target.Substring(dot + 1);
+        int index = 0, hash = who.IndexOf('#');
+        if (hash >= 0)
+        {
+            index = int.Parse(who.Substring(hash + 1));
+            who = who.Substring(0, hash);
+        }
+        int args = w.Length - 2;
+        foreach (MonoBehaviour mb in fBehaviours())
+        {
+            if (mb.GetType().Name != who && mb.name != who)
+                continue;
+            MethodInfo m = null;
+            foreach (MethodInfo mi in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if (mi.Name == name && (m == null || mi.GetParameters().Length == args))
+                    m = mi;
+            if (m == null || index-- > 0)
+                continue;
+            ParameterInfo[] ps = m.GetParameters();
+            object[] values = new object[ps.Length];
+            for (int i = 0; i < ps.Length; i++)
+                values[i] = i < args ? Convert.ChangeType(w[i + 2], ps[i].ParameterType, CultureInfo.InvariantCulture) : ps[i].HasDefaultValue ? ps[i].DefaultValue : null;
+            object r = m.Invoke(mb, values);
+            if (r is IEnumerator)
+                mb.StartCoroutine((IEnumerator)r);
+            return;
+        }
+        throw new Exception("no active " + who + " with " + name);
+    }
+
+    /// <summary>
+    /// The pointer goes over the cell; without down/up it clicks there.
+    /// </summary>
+    static void fCell(string[] w)
+    {
+        int button = w.Length > 3 && char.IsDigit(w[3][0]) ? int.Parse(w[3]) : 0;
+        string mode = w[w.Length - 1];
+        Input.pointerObject = Griddle.gate.cellsScript[int.Parse(w[1]), int.Parse(w[2])].gameObject;
+        if (mode != "up")
+            Input.SetMouseButton(button, true);
+        Player.Frame();
+        if (mode == "down")
+            return;
+        Input.SetMouseButton(button, false);
+        Player.Frame();
+    }
+
+    /// <summary>
+    /// Press on the first cell, hold (a tap on mobile needs it to become a drag), move, release.
+    /// </summary>
+    static void fDrag(string[] w)
+    {
+        string b = w.Length > 5 ? w[5] : "0";
+        fCell(new string[] { "cell", w[1], w[2], b, "down" });
+        Player.Wait(0.4f);
+        fCell(new string[] { "cell", w[3], w[4], b, "down" });
+        fCell(new string[] { "cell", w[3], w[4], b, "up" });
+    }
+
+    static void fKey(string[] w)
+    {
+        KeyCode k = (KeyCode)Enum.Parse(typeof(KeyCode), w[1], true);
+        if (w.Length < 3 || w[2] == "down")
+        {
+            Input.SetKey(k, true);
+            Player.Frame();
+        }
+        if (w.Length < 3 || w[2] == "up")
+        {
+            Input.SetKey(k, false);
+            Player.Frame();
+        }
+    }
+
+    /// <summary>
+    /// Types into the first active input field and fires its events, as typing would.
+    /// </summary>
+    static void fType(string text)
+    {
+        foreach (GameObject r in roots)
+            foreach (InputField f in r.GetComponentsInChildren<InputField>())
+            {
+                f.text = text;
+                f.onValueChanged.Invoke(f.text);
+                f.onEndEdit.Invoke(f.text);
+                return;
+            }
+        throw new Exception("no active input field");
+    }
+
+    /// <summary>
+    /// What the screen shows: the scene, the visible texts, the board, the buttons, money and
+    /// lives.
+    /// </summary>
+    public static string fScreen()
+    {
+        StringBuilder s = new StringBuilder("== " + SceneManager.fGetActiveSceneName() + " ==\n");
+        List<MonoBehaviour> all = fBehaviours();
+        StringBuilder buttons = new StringBuilder();
+        foreach (GameObject r in roots)
+            foreach (Component c in r.GetComponentsInChildren<Component>())
+            {
+                string text = fShown(c);
+                if (!string.IsNullOrEmpty(text))
+                    s.Append(c.name + ": " + text.Replace("\n", " / ") + "\n");
+                if (c is Button && ((Button)c).interactable || c is BoxCollider && !c.name.EndsWith("(Clone)"))
+                    buttons.Append("[" + c.name + "] ");
+            }
+        foreach (MonoBehaviour mb in all)
+        {
+            if (mb is GUI_Map_Level)
+            {
+                GUI_Map_Level l = (GUI_Map_Level)mb;
+                int stars = 0;
+                foreach (Image i in l.StarSprite)
+                    stars += i.enabled && i.sprite == l.GMD.LevelStar ? 1 : 0;
+                s.Append("Level " + (l.Level + 1) + ": " + (l.status.sprite == l.GMD.LevelOpen ? "open, stars " + stars : "locked") + "\n");
+            }
+            if (mb is HelpController)
+            {
+                Pagin[] dots = Array.FindAll(((HelpController)mb).paginations, p => p.obj.activeSelf);
+                s.Append("Page: " + (Array.FindIndex(dots, p => p.img.sprite == ((HelpController)mb).paginationsOn) + 1) + "/" + dots.Length + "\n");
+            }
+            if (mb is GriddleSaveLevel)
+                s.Append("Stars: " + Array.FindAll(((GriddleSaveLevel)mb).starAnim, o => o.activeSelf).Length + "\n");
+            // a card shows its number while it faces the player
+            if (mb is MiniGame_Card)
+                s.Append("Card #" + all.FindAll(o => o is MiniGame_Card).IndexOf(mb) + ": " + ((mb.transform.rotation * Vector3.forward).z < 0f ? ((MiniGame_Card)mb).Number + "" : "?") + "\n");
+        }
+        fBoard(s);
+        s.Append("buttons: " + buttons + "\n");
+        if (LVL.gate.Hints != null)
+            s.Append("money " + LVL.gate.Money + " | lives " + LVL.gate.Lifes + "/" + LVL.gate.LifesMax + " | hints " + string.Join(" ", LVL.gate.Hints) + " | mistakes " + LVL.gate.Mistakes + "\n");
+        return s.ToString();
+    }
+
+    static string fShown(Component c)
+    {
+        if (c is Text)
+            return ((Text)c).enabled ? ((Text)c).text : null;
+        if (c is TMPro.TextMeshPro)
+            return c.name.EndsWith("(Clone)") ? null : ((TMPro.TextMeshPro)c).text;
+        if (c is InputField)
+            return "[" + ((InputField)c).text + "]";
+        if (c is Slider)
+            return ((Slider)c).value.ToString("0.##", CultureInfo.InvariantCulture);
+        if (c is Toggle)
+            return ((Toggle)c).isOn ? "on" : "off";
+        return null;
+    }
+
+    /// <summary>
+    /// The board of the Griddle scene: column clues on top, row clues on the left, solved clues
+    /// with *, painted cells #, crosses x.
+    /// </summary>
+    static void fBoard(StringBuilder s)
+    {
+        Griddle g = Griddle.gate;
+        if (!SceneManager.fActiveSceneIs(Scenes.level) || gna == null || g.cellsScript == null || g.cellsScript[0, 0] == null)
+            return;
+        int w = g.girdSize[0], h = g.girdSize[1], depth = 0, width = 0;
+        List<string>[] cols = new List<string>[w], rows = new List<string>[h];
+        for (int i = 0; i < w; i++)
+            depth = Math.Max(depth, (cols[i] = fClues(0, i, h)).Count);
+        for (int j = 0; j < h; j++)
+            width = Math.Max(width, string.Join(" ", rows[j] = fClues(1, j, w)).Length);
+        for (int d = 0; d <= depth; d++)
+        {
+            s.Append(new string(' ', width + 4));
+            for (int i = 0; i < w; i++)
+            {
+                int n = d - depth + cols[i].Count;
+                s.Append((d == depth ? "" + i : n >= 0 ? cols[i][n] : "").PadLeft(3));
+            }
+            s.Append(d == depth ? "  x\n" : "\n");
+        }
+        for (int j = 0; j < h; j++)
+        {
+            s.Append(string.Join(" ", rows[j]).PadLeft(width) + j.ToString().PadLeft(3) + " ");
+            for (int i = 0; i < w; i++)
+                s.Append(g.paintedCells[i, j] == Griddle.paint ? "  #" : g.paintedCells[i, j] == Griddle.cross ? "  x" : "  .");
+            s.Append("\n");
+        }
+        s.Append("time " + g.fTimeToString(g.playTime) + " | errors " + g.errors + " | coins " + g.money + (g.finish ? " | solved" : "") + "\n");
+    }
+
+    static List<string> fClues(int axis, int line, int length)
+    {
+        List<string> c = new List<string>();
+        for (int n = 0; n < length; n++)
+        {
+            SpriteRenderer lit = gna.animImage[axis][line][n];
+            if (Griddle.gate.nums[axis][line][n] > 0)
+                c.Add(Griddle.gate.nums[axis][line][n] + (lit != null && lit.enabled ? "*" : ""));
+        }
+        if (c.Count == 0)
+            c.Add("0");
+        return c;
+    }
+}

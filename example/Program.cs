@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The console start: `dotnet run --project example [premium|freemium|mobile]`, then typed
+/// commands (help lists them) until quit.
+/// </summary>
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Console.WriteLine(Host.fStart(args.Length > 0 ? args[0] : "premium"));
+        Console.WriteLine("type help for the commands");
+        string line;
+        while (!Player.quit && (line = Console.ReadLine()) != null)
+            Console.WriteLine(Host.fCommand(line));
+    }
+}
