@@ -82,7 +82,7 @@ public static class TutorialSlides {
         t.slides = new Tutorial_Settings[] {
             Ok("tutorial_txt_mistakes", -1, Ui(-300, -250)),
             Ok("tutorial_txt_cancel", 0, Ui(300, 0)),
-            Line("tutorial_txt_full_line", 3, -1, true, false),
+            Line("tutorial_txt_full_line", -1, 9, true, false),
         };
     }
 
