@@ -73,7 +73,14 @@ quit                               quit the game";
                     for (int i = 0; i < 10 && !Player.quit; i++)
                         Player.Frame();
                     return "bye";
-                case "press": fPress(w[1], w); break;
+                case "press":
+                    // a button whose onClick makes several calls is named after them, joined by " + "
+                    foreach (string call in line.Trim().Substring(6).Split('+'))
+                    {
+                        string[] c = ("press " + call).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        fPress(c[1], c);
+                    }
+                    break;
                 case "cell": fCell(w); break;
                 case "drag": fDrag(w); break;
                 case "mouse":

@@ -222,8 +222,8 @@ public static partial class Host
         gbm.toMapFreemiumWindow = fWindow("ToMapFreemium", ui, "game_btn_to_map", "Griddle_Button_Menu.fToMap", "Griddle_Button_Menu.fShowToMapWindow false");
         gbm.restartWindow = fWindow("Restart", ui, "game_btn_restart", "Griddle_Button_Menu.fRestart", "Griddle_Button_Menu.fShowRestartWindow false");
         gbm.restartFreemiumWindow = fWindow("RestartFreemium", ui, "game_btn_restart", "Griddle_Button_Menu.fRestart", "Griddle_Button_Menu.fShowRestartWindow false");
-        gbm.buyHintsWindow = fWindow("BuyHints", ui, "game_dlg_no_hints", "Griddle_Button_Menu.fShowShop", "Griddle_Button_Menu.fShowBuyHintsWindow false");
-        gbm.buyLifesWindow = fWindow("BuyLives", ui, "lifes_dlg_no_lifes", "Griddle_Button_Menu.fShowShop", "Griddle_Button_Menu.fShowBuyLifesWindow false");
+        gbm.buyHintsWindow = fWindow("BuyHints", ui, "game_dlg_no_hints", "Griddle_Button_Menu.fShowShop", "Griddle_Button_Menu.fShowBuyHintsWindow false + Griddle_Button_Menu.fPause false");
+        gbm.buyLifesWindow = fWindow("BuyLives", ui, "lifes_dlg_no_lifes", "Griddle_Button_Menu.fShowShop", "Griddle_Button_Menu.fShowBuyLifesWindow false + Griddle_Button_Menu.fPause false");
         gbm.Continue = fButton("Griddle_Button_Menu.fShowFinish", ui, false).gameObject;
         gbm.Finish = fWindow("Finish", ui, null, "Griddle_Button_Menu.fFinishToMap", "Griddle_Button_Menu.fNextLevel", "Griddle_Button_Menu.fRestart");
         gbm.endPos = fGo("CoinTarget", root).transform;

@@ -372,11 +372,11 @@ public static partial class Host
         pl.help = (RectTransform)help.transform;
         pl.credits = (RectTransform)credits.transform;
         pl.musickPosition = pl.soundPosition = pl.helpPosition = new Vector3(0f, 40f, 0f);
-        op.Help = fWindow("Help", root, null, "HelpBtn.fShowHelp true", "HelpBtn.fShowRules true", "GUI_Option.fClose");
+        op.Help = fWindow("Help", root, null, "HelpBtn.fShowHelp true + HelpController.fIsHelpPage true", "HelpBtn.fShowRules true + HelpController.fIsHelpPage false", "GUI_Option.fClose");
         HelpBtn hb = op.Help.AddComponent<HelpBtn>();
         hb.window = op.Help;
         hb.pages = fUi("Pages", op.Help, false);
-        HelpController hc = hb.pages.AddComponent<HelpController>();
+        HelpController hc = op.Help.AddComponent<HelpController>();
         hb.pages.AddComponent<Swipe>().HC = hc;
         hc.header = fText("Header", hb.pages);
         hc.btnPrevious = fButton("HelpController.fPreviousPage", hb.pages);

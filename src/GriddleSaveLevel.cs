@@ -65,6 +65,7 @@ public class GriddleSaveLevel : MonoBehaviour
         // Flags the pack-change animation when this was the pack's last level.
         LVL.gate.NextPackAnim = LVL.gate.LevelSelect == LVL.gate.LevelsInPack - 1 ? true : false;
         LVL.gate.fNextLevel(LVL.gate.PackSelect, LVL.gate.LevelSelect); 
+        LVL.gate.fNextWorld();
     }
     private void fAddTrophies()
     {

@@ -107,7 +107,7 @@ public class LVL {
     public void fNextWorld() {
         var max = fGetLevelMax();
         // This only applies when the furthest open level is the last level of a world's last pack.
-        if (max[0] % PacksInWorld == PacksInWorld - 1 && max[1] == LevelsInPack - 1 && fGetAllStars() >= WorldCost[(max[0] + 1) / PacksInWorld]) {
+        if (max[0] < PackCount - 1 && max[0] % PacksInWorld == PacksInWorld - 1 && max[1] == LevelsInPack - 1 && fGetAllStars() >= WorldCost[(max[0] + 1) / PacksInWorld]) {
             if (max[0] == PackCount - 1 && max[1] == LevelsInPack - 1) { // Уровень последний
                 return;
             }

@@ -80,5 +80,5 @@ public class ProfilerConstants
     /// <summary>
     /// Appended to the user's application data folder to form the save directory.
     /// </summary>
-    protected static readonly string pathPC = "\\solrozo\\Fairytale Griddlers - Red Riding Hood secret";
+    protected static readonly string pathPC = "/solrozo/Fairytale Griddlers - Red Riding Hood secret";
 }

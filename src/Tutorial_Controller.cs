@@ -362,5 +362,7 @@ public class Tutorial_Controller : MonoBehaviour {
         // сохраняем в базу и выгружаем
         ProfilerSaver.fSaveTutorial();
         ProfilerSaver.fSaveFile();
+        // the tutorial ends with its level: the map's shop and other levels are free of it
+        Tutorial_Static.enable = false;
     }
 }

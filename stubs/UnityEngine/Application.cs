@@ -22,14 +22,13 @@ namespace UnityEngine
         public static string productName { get; set; }
         public static event LogCallback logMessageReceived;
 
-        static Application() { fReset(); }
+        // dataPath and isEditor are set once: a new start keeps the host's folder and mode.
+        static Application() { dataPath = Path.Combine(AppContext.BaseDirectory, "Data"); fReset(); }
 
         internal static void fReset()
         {
-            dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
             platform = RuntimePlatform.WindowsPlayer;
             systemLanguage = SystemLanguage.English;
-            isEditor = false;
             productName = "Game";
             logMessageReceived = null;
         }
