@@ -29,19 +29,12 @@ namespace UnityEngine
 
     public class RuntimeAnimatorController : Object { }
 
-    public struct AnimatorStateInfo
-    {
-        internal string state;
-        public bool IsName(string name) { return state == name; }
-    }
-
     public class Animator : Behaviour
     {
         public RuntimeAnimatorController runtimeAnimatorController;
-        string state;
+        // No animation runs: the state named becomes the current one, for the host to read.
+        public string state;
 
-        // No animation runs: the state named becomes the current one.
         public void Play(string stateName) { state = stateName; }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { state = state }; }
     }
 }

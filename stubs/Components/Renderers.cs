@@ -32,8 +32,6 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour { }
 
-    public class BoxCollider2D : Collider2D { }
-
     public class Material : Object { }
 
     public struct CharacterInfo

@@ -37,7 +37,6 @@ namespace UnityEngine
             Player.destroys.Add(new KeyValuePair<Object, double>(obj, Player.time + t));
         }
 
-        public static void DestroyImmediate(Object obj) { Player.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
