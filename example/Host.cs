@@ -44,6 +44,7 @@ quit                               quit the game";
         roots.Clear();
         // A new start of the game in the same process: the banners of the last one go.
         Ad_AdMob.banners.Clear();
+        GoogleMobileAds.Api.BannerView.views.Clear();
         Player.resourceTexts["Platform"] = build == "freemium" ? "windows_mpc_freemium" : build == "mobile" ? "android_mpc_freemium" : "windows_mpc_premium";
         Application.platform = build == "mobile" ? RuntimePlatform.Android : RuntimePlatform.WindowsPlayer;
         Player.sceneBuilder = fBuild;
@@ -253,6 +254,9 @@ quit                               quit the game";
                 s.Append("Card #" + all.FindAll(o => o is MiniGame_Card).IndexOf(mb) + ": " + ((mb.transform.rotation * Vector3.forward).z < 0f ? ((MiniGame_Card)mb).Number + "" : "?") + "\n");
         }
         fBoard(s);
+        foreach (GoogleMobileAds.Api.BannerView b in GoogleMobileAds.Api.BannerView.views)
+            if (b.shown)
+                s.Append("banner: " + b.position + "\n");
         s.Append("buttons: " + buttons + "\n");
         if (LVL.gate.Hints != null)
             s.Append("money " + LVL.gate.Money + " | lives " + LVL.gate.Lifes + "/" + LVL.gate.LifesMax + " | hints " + string.Join(" ", LVL.gate.Hints) + " | mistakes " + LVL.gate.Mistakes + "\n");
