@@ -75,6 +75,8 @@ quit                               quit the game";
                         Player.Frame();
                     return "bye";
                 case "press":
+                    if (fDisabled(line.Trim().Substring(6).Trim()))
+                        return "the button is disabled\n" + fScreen();
                     // a button whose onClick makes several calls is named after them, joined by " + "
                     foreach (string call in line.Trim().Substring(6).Split('+'))
                     {
@@ -116,6 +118,18 @@ quit                               quit the game";
         foreach (GameObject r in roots)
             all.AddRange(r.GetComponentsInChildren<MonoBehaviour>());
         return all;
+    }
+
+    /// <summary>
+    /// A button that shows but cannot be clicked refuses the press, as in Unity.
+    /// </summary>
+    static bool fDisabled(string call)
+    {
+        foreach (GameObject r in roots)
+            foreach (Button b in r.GetComponentsInChildren<Button>())
+                if (b.name == call && !b.interactable)
+                    return true;
+        return false;
     }
 
     /// <summary>

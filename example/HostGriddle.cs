@@ -147,7 +147,9 @@ public static partial class Host
         GameObject pcPause = fButton("Griddle_Button_Menu.fShowMenu true", ui).gameObject;
         GameObject mobilePause = fButton("Griddle_Button_Menu.fShowMenu true", ui, false).gameObject;
         fButton("Griddle_Button_Menu.fShowShop", ui);
-        GUI_ButtonState sw = fButton("Griddle_Button_Menu.fSwitchPaintType", ui);
+        // the desktop switcher of the mouse buttons, and the paint/cross clicker that works on mobile
+        GameObject switcher = fButton("Griddle_Button_Menu.fSwitchPaintType", ui).gameObject;
+        GUI_ButtonState sw = fButton("Griddle_Button_Menu.fSwitchPaintType + Griddle_Clicker_Thumb.fSwitchThumb", ui);
         Griddle_Clicker gc = fArt(sw.gameObject.AddComponent<Griddle_Clicker>());
         gc.image = sw.buttonImage;
         gc.button = sw.buttonButton;
@@ -159,7 +161,7 @@ public static partial class Host
         th.cross = new Vector2(20f, 0f);
         th.speed = 200f;
         Griddle_MobileGuiCostomize mg = root.AddComponent<Griddle_MobileGuiCostomize>();
-        mg.switcher = sw.gameObject;
+        mg.switcher = switcher;
         mg.pcPause = pcPause;
         mg.mobilePause = mobilePause;
         mg.errors = errors;

@@ -382,6 +382,7 @@ public static partial class Host
         hc.btnPrevious = fButton("HelpController.fPreviousPage", hb.pages);
         hc.btnNext = fButton("HelpController.fNextPage", hb.pages);
         fButton("HelpController.fGoTutorial", hb.pages);
+        fButton("HelpBtn.fShowHelp false + HelpBtn.fShowRules false", hb.pages);
         hc.pagesEnablePC = fUi("ForPC", hb.pages, false);
         hc.pagesEnableMobile = fUi("ForMobile", hb.pages, false);
         hc.pagesHelp = fStrip("HelpPages", hb.pages, "help_txt_solving_");

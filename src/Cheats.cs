@@ -195,11 +195,10 @@ public class Cheats : MonoBehaviour
 
 	public void fDeleteSave()
 	{
-		// Deletes the current profile, then selects another profile before saving and going back
-		// to the main menu.
+		// Deletes the current profile and selects another (which saves the header), then goes back
+		// to the main menu, which loads it.
 		ProfilerSystems.fDeleteCurrentProfile();
 		ProfilerSystems.fSetSelectProfile();
-		ProfilerSaver.fSaveFile();
 		SceneManager.fLoadScene(Scenes.mainMenu);
 	}
 

@@ -212,6 +212,7 @@ public class GUI_Profiler : MonoBehaviour
         fSetProfileButtons();
         fDeleteShow(false);
         // Saves header and profile after the button list and dialogs are refreshed.
-        ProfilerSaver.fSaveAll();
+        if (ProfilerSystems.fHasProfiles())
+            ProfilerSaver.fSaveAll();
     }
 }

@@ -364,5 +364,6 @@ public class Tutorial_Controller : MonoBehaviour {
         ProfilerSaver.fSaveFile();
         // the tutorial ends with its level: the map's shop and other levels are free of it
         Tutorial_Static.enable = false;
+        Tutorial_Static.enableZoom = true;
     }
 }

@@ -130,6 +130,8 @@ public class ExtraTests
         Assert.Contains("TutorialText: Tap the marked cells to paint them.", screen);
         // the second level's tutorial gives a hint from the shop for free
         Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
+        // the board zooms again once the tutorial's level is left
+        Assert.True(Tutorial_Static.enableZoom);
         LVL.gate.LevelOpen[0, 1] = true;
         screen = Play.f("press GUI_Map_Buttons.fLevelSelect 0", "press GUI_Map_Buttons.fLoadLevel 1");
         Assert.Contains("TutorialText: Take a free hint from the shop.", screen);

@@ -66,8 +66,7 @@ public class MenuTests
         Assert.Contains("Header: How to solve", s);
         Assert.Contains("Page: 1/3", s);
         Assert.DoesNotContain("[HelpController.fPreviousPage]", s);
-        s = Play.f("press HelpController.fNextPage", "press HelpController.fNextPage", "press HelpController.fNextPage");
-        Assert.StartsWith("== MainMenu ==", s);
+        s = Play.f("press HelpController.fNextPage", "press HelpController.fNextPage");
         Assert.Contains("Page: 3/3", s);
         Assert.DoesNotContain("[HelpController.fNextPage]", s);
         Assert.Equal(-1600f, SystemFind.fFind<HelpController>().pagesHelp.anchoredPosition.x);
