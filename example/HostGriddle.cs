@@ -70,8 +70,6 @@ public static partial class Host
         ge.ErrorsSprites = new Image[6];
         for (int i = 0; i < ge.ErrorsSprites.Length; i++)
             ge.ErrorsSprites[i] = fImage("Mistake" + i, errors);
-        Griddle_ShowMoney sm = root.AddComponent<Griddle_ShowMoney>();
-        sm.money = fText("Coins", ui);
         gna = fArt(root.AddComponent<GriddleNumberAnimation>());
         gna.animTime = 0.3f;
         gna.fade = new Color(0.5f, 0.5f, 0.5f, 1f);
@@ -131,7 +129,6 @@ public static partial class Host
         // level UI: hints, pause, paint switch, shop, zoom
         Griddle_Button_Toltip tt = root.AddComponent<Griddle_Button_Toltip>();
         tt.GV = gv;
-        tt.G_SM = gcc.G_SM = sm;
         tt.toltip = hint.gameObject;
         tt.toltipPos = fGo("HintStart", root).transform;
         tt.toltipPos.position = new Vector3(0f, 6f, 0f);
@@ -312,6 +309,10 @@ public static partial class Host
         gl.GSN = gsn;
         gl.GV = gv;
         gl.MainTeme = fMusic(prefabs, true);
+        // after the loader, so that its Awake shows the coins the loader set or restored
+        Griddle_ShowMoney sm = root.AddComponent<Griddle_ShowMoney>();
+        sm.money = fText("Coins", ui);
+        tt.G_SM = gcc.G_SM = sm;
     }
 
     static GUI_ButtonState fZoom(Griddle_Scaler gs, float step, GameObject parent)

@@ -190,7 +190,7 @@ public static partial class Host
         e.textMoney = fText("ShopMoney", shop);
         e.ThankYou = fWindow("ThankYou", shop, null, "Shop_ButtonEngine.fThankYouOk_Click");
         e.noMoney = fWindow("NoMoney", shop, "shop_dlg_no_money", "Shop_ButtonEngine.fNoMoneyOk_Click");
-        e.connectionErrorWindow = fWindow("ConnectionError", shop);
+        e.connectionErrorWindow = fWindow("ConnectionError", shop, "shop_dlg_connection_error");
         e.lock_Free = fUi("LockFree", shop);
         e.lock_Pay = fUi("LockPay", shop);
         e.lock_mobile = new GameObject[] { fUi("LockMobile", shop) };
@@ -509,7 +509,7 @@ public static partial class Host
         d.NoLifes = fWindow("NoLifes", root, "lifes_dlg_no_lifes", "GUI_Map_Buttons.fShowShop", "GUI_Map_Buttons.fHideLock");
         d.Thanks = fWindow("Thanks", root, null, "GUI_Map_Buttons.fThanks");
         fw.shopWindow = fWindow("FreeLevels", root, "freemium_dlg_locked", "GUI_Map_FreeWorld.fBuyLevel", "GUI_Map_FreeWorld.fBuyAll", "GUI_Map_FreeWorld.fShowWindow false");
-        fw.noVideo = fWindow("NoVideo", root);
+        fw.noVideo = fWindow("NoVideo", root, "freemium_dlg_no_video");
         fw.purchaseId = "u_all_levels";
         b.loaderBar = fLoaderBar(root, Scenes.level);
 

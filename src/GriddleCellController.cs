@@ -37,6 +37,8 @@ public class GriddleCellController : MonoBehaviour
     void Awake()
     {
         gate = this;
+        // the lock does not outlive the level whose ClearClicks would have lifted it
+        isPained = false;
     }
 
     void Update()

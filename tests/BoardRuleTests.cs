@@ -162,6 +162,11 @@ public class BoardRuleTests : IDisposable
         Play.f("wait 2", "drag 0 4 0 4");
         Assert.False(GriddleCellController.gate.pain.activeSelf);
         Assert.Single(LevelTests.fCells(Griddle.paint));
+        // a lock does not outlive its level
+        Play.f("drag 0 3 0 5", "drag 0 3 0 5", "drag 0 3 0 5", "drag 0 3 0 5");
+        Assert.True(GriddleCellController.isPained);
+        Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowRestartWindow true", "press Griddle_Button_Menu.fRestart");
+        Assert.False(GriddleCellController.isPained);
     }
 
     static void fSave(GriddleSaveLevel save, int errors, int time, int coins)

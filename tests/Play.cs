@@ -22,6 +22,7 @@ public static class Play
         Directory.CreateDirectory(folder + "/config");
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder + "/config");
         Application.dataPath = folder + "/Data";
+        Host.settle = 2f;
         Host.fStart(build);
         return Host.fCommand("wait 10");
     }
