@@ -17,7 +17,9 @@ public static partial class Host
 @"press <Component>.<method> [args]  call a button's method on the active component (Component#n: the n-th one; an object name works too)
 cell <x> <y> [0|1] [down|up]       the board cell under the pointer: click it with mouse button 0 or 1, or only press/release
 drag <x1> <y1> <x2> <y2> [0|1]     paint (0) or cross (1) the line of cells from the first to the second
-mouse <button> down|up             press or release a mouse button where the pointer is
+mouse <button> down|up [x y]       press or release a mouse button where the pointer is, or at x y
+                                   (down again at another x y while held drags: swipes, map, board pan)
+scroll <amount>                    turn the mouse wheel (map, board zoom)
 key <KeyCode> [down|up]            press (and release) a key, e.g. key Return (any key), key Keypad1
 type <text>                        type into the active input field
 wait <seconds>                     let the game run
@@ -87,7 +89,13 @@ quit                               quit the game";
                 case "cell": fCell(w); break;
                 case "drag": fDrag(w); break;
                 case "mouse":
+                    if (w.Length > 4)
+                        Input.mousePosition = new Vector3(fFloat(w[3]), fFloat(w[4]), 0f);
                     Input.SetMouseButton(int.Parse(w[1]), w[2] == "down");
+                    Player.Frame();
+                    break;
+                case "scroll":
+                    Input.SetAxis("Mouse ScrollWheel", fFloat(w[1]));
                     Player.Frame();
                     break;
                 case "key": fKey(w); break;
