@@ -12,11 +12,15 @@ public class SystemTests
         Play.fNewProfile();
         Directory.CreateDirectory(Play.folder + "/Resources/Sounds");
         File.WriteAllText(Play.folder + "/Resources/Sounds/sound_click_btn.ogg", "");
-        Play.fStart("premium", false);
+        Host.fStart("premium");
+        // the inspector's click, as the loader scene is loaded
+        AudioClip inspector = null;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (s, m) => { if (inspector == null && AudioManager.gate != null) inspector = Array.Find(AudioManager.gate.soundsUse, a => a.key == AudioKeys.click).clip; };
+        Play.f("wait 10");
         AudioManager am = AudioManager.gate;
         AudioClip click = Array.Find(am.soundsUse, a => a.key == AudioKeys.click).clip;
-        Assert.Equal(0f, click.length);
-        Assert.Equal(1f, Array.Find(am.soundsUse, a => a.key == AudioKeys.slider).clip.length);
+        Assert.NotNull(inspector);
+        Assert.NotSame(inspector, click);
 
         Play.f("press GUI_Option.fOptions", "press GUI_Option.fSoundSlider 0.3", "press GUI_Option.fMusicSlider 0.2", "press GUI_Option.fOK", "press GUI_Profiler.fEditProfile true");
         AudioSource played = Array.Find(am.sourcesUse, a => a.clip == click);

@@ -32,9 +32,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public RuntimeAnimatorController runtimeAnimatorController;
-        // No animation runs: the state named becomes the current one, for the host to read.
-        public string state;
-
-        public void Play(string stateName) { state = stateName; }
+        // No animation runs.
+        public void Play(string stateName) { }
     }
 }

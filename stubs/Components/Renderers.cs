@@ -44,26 +44,15 @@ namespace UnityEngine
     {
         public CharacterInfo[] characterInfo = new CharacterInfo[0];
 
-        public Font() { }
         public Font(string name) { this.name = name; }
 
-        // Adds a glyph entry for each character of that size and style not yet in characterInfo.
-        public void RequestCharactersInTexture(string characters, int size, FontStyle style)
-        {
-            List<CharacterInfo> list = new List<CharacterInfo>(characterInfo ?? new CharacterInfo[0]);
-            foreach (char c in characters)
-                if (!list.Exists(i => i.index == c && i.size == size && i.style == style))
-                    list.Add(new CharacterInfo { index = c, size = size, style = style });
-            characterInfo = list.ToArray();
-        }
+        public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
     }
 
     public class ParticleSystem : Component
     {
         public Color startColor = Color.white;
-        // Counts the particles emitted; none die here.
-        public int particleCount { get; private set; }
-        public void Emit(int count) { particleCount += count; }
+        public void Emit(int count) { }
     }
 }
 

@@ -5,7 +5,6 @@ public static class AdColony
 {
     /// <summary>Zones set up by Configure; each has a video ready.</summary>
     public static List<string> zones = new List<string>();
-    public static int videosShown;
 
     public static void Configure(string appVersion, string appId, params string[] zoneIds) { zones.AddRange(zoneIds); }
 
@@ -16,7 +15,6 @@ public static class AdColony
     public static bool ShowV4VC(bool postPopup, string zoneId)
     {
         if (!IsV4VCAvailable(zoneId)) return false;
-        videosShown++;
         return true;
     }
 }

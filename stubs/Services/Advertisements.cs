@@ -14,14 +14,12 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static bool isInitialized;
-        public static bool testMode;
         /// <summary>Placement of each video shown, in order.</summary>
         public static List<string> shown = new List<string>();
 
         public static void Initialize(string gameId, bool testMode)
         {
             isInitialized = true;
-            Advertisement.testMode = testMode;
         }
 
         /// <summary>A video is ready once Initialize ran.</summary>

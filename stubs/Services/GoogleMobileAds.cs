@@ -19,10 +19,7 @@ namespace GoogleMobileAds.Api
         public static readonly AdSize Leaderboard = new AdSize(728, 90);
         public static readonly AdSize SmartBanner = new AdSize(-1, -2);
 
-        public int Width { get; private set; }
-        public int Height { get; private set; }
-
-        public AdSize(int width, int height) { Width = width; Height = height; }
+        public AdSize(int width, int height) { }
     }
 
     public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight }
@@ -33,21 +30,18 @@ namespace GoogleMobileAds.Api
         public static List<BannerView> views = new List<BannerView>();
 
         public string adUnitId;
-        public AdSize adSize;
         public AdPosition position;
-        public AdRequest request;
         public bool shown;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
             this.adUnitId = adUnitId;
-            this.adSize = adSize;
             this.position = position;
             views.Add(this);
         }
 
         /// <summary>A loaded banner shows until hidden, as the SDK does.</summary>
-        public void LoadAd(AdRequest request) { this.request = request; shown = true; }
+        public void LoadAd(AdRequest request) { shown = true; }
         public void Show() { shown = true; }
         public void Hide() { shown = false; }
     }

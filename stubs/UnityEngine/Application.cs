@@ -4,9 +4,9 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+    public enum RuntimePlatform { WindowsPlayer, Android, IPhonePlayer }
     public enum SystemLanguage { English, French, German, Russian }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Log, Exception }
     public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
     public static class Application

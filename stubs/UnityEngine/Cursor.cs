@@ -1,7 +1,7 @@
 // Stand-in for Unity's engine: Cursor, which records the cursor texture in Player.cursor.
 namespace UnityEngine
 {
-    public enum CursorMode { Auto, ForceSoftware }
+    public enum CursorMode { Auto }
 
     public static class Cursor
     {

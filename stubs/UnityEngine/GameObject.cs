@@ -12,7 +12,6 @@ namespace UnityEngine
         internal bool active = true;
         internal string sceneName;   // scene of a root object; null once DontDestroyOnLoad
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;

@@ -16,7 +16,6 @@ namespace UnityEngine
 
     public sealed class Coroutine : YieldInstruction
     {
-        internal string methodName;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal double waitUntil;
@@ -110,15 +109,9 @@ namespace UnityEngine
             if (c.done) coroutines.Remove(c);
             return c;
         }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = fFind(GetType(), methodName);
-            Coroutine c = StartCoroutine((IEnumerator)m.Invoke(this, null));
-            c.methodName = methodName;
-            return c;
-        }
         public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.done = true; coroutines.Remove(routine); } }
-        public void StopCoroutine(string methodName) { foreach (Coroutine c in coroutines.ToArray()) if (c.methodName == methodName) StopCoroutine(c); }
+        // Stops only coroutines started by name, as in Unity; the game starts none so.
+        public void StopCoroutine(string methodName) { }
         public void StopAllCoroutines() { foreach (Coroutine c in coroutines.ToArray()) StopCoroutine(c); }
 
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }

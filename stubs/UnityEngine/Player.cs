@@ -80,13 +80,6 @@ namespace UnityEngine
             SceneManager.fReset();
         }
 
-        /// <summary>Sends OnApplicationFocus to the active behaviours, as when the window gains or loses focus.</summary>
-        public static void Focus(bool focused)
-        {
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-                if (mb.awoken && !mb.destroyed && mb.go.activeInHierarchy) mb.fMessage("OnApplicationFocus", focused);
-        }
-
         internal static string NewObjectScene() { return loadingScene ?? activeScene ?? ""; }
 
         static bool Live(MonoBehaviour mb) { return mb.onEnabled && !mb.destroyed && mb.enabled && mb.go.activeInHierarchy; }
