@@ -37,6 +37,7 @@ public class MenuTests
     public void MenuOptionsSetVolumesScreenAndCursorAndOkSavesThem()
     {
         Play.fNewProfile();
+        Assert.NotNull(Player.cursor);
         Play.f("press GUI_Option.fOptions", "press GUI_Option.fMusicSlider 0.2", "press GUI_Option.fSoundSlider 0.7", "press GUI_Option.fCursor false", "press GUI_Option.fFullScreen");
         Assert.Equal(0.2f, Audio_MainMusick.gate.MainTeme.volume);
         Assert.Null(Player.cursor);
