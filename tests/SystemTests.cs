@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -90,7 +91,7 @@ public class SystemTests
     }
 
     [Fact]
-    public void SystemLocalizationReplacesMarkersAndReadsStringsBesideTheData()
+    public void SystemLocalizationReplacesMarkersReadsStringsBesideTheDataAndTakesTheSystemLanguage()
     {
         Play.fNewProfile("premium", "Ann");
         Assert.Equal("or open it now for 50 coins.", Localizator.fGetRegexText("map_dlg_lock_currency_virtual_1", "%s", "50"));
@@ -102,6 +103,13 @@ public class SystemTests
             + "<Row><Cell><Data>title_txt_hello_profile</Data></Cell><Cell><Data>second</Data></Cell></Row></Workbook>");
         Assert.Contains("Welcome: Hi Ann Again", Play.fStart("premium", false));
         Assert.Equal("IExeption", Localizator.fGetText("copyrights_txt_mpc"));
+
+        // a German system takes German strings where they ship
+        CultureInfo ui = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+        Player.resourceTexts["Localization/de/strings"] = "<Workbook><Row><Cell><Data>title_txt_hello_profile</Data></Cell><Cell><Data>Hallo, %s!</Data></Cell></Row></Workbook>";
+        try { Assert.Contains("Welcome: Hallo, Ann!", Play.fStart("premium", false)); }
+        finally { CultureInfo.CurrentUICulture = ui; Player.resourceTexts.Remove("Localization/de/strings"); }
     }
 
     [Fact]

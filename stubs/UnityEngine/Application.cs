@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine: Application (data path, platform, language, quit, log messages) and Debug.
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -11,11 +12,11 @@ namespace UnityEngine
 
     public static class Application
     {
-        /// <summary>Settable by the host (tests use a temp folder): dataPath + "/../Resources" is the output's Resources folder by default.</summary>
+        /// <summary>Settable by the host (tests use a temp folder): by default the output's Game/Game_Data, so dataPath + "/../Resources" is Game/Resources, apart from the built-in Resources.</summary>
         public static string dataPath { get; set; }
         /// <summary>Settable by the host.</summary>
         public static RuntimePlatform platform { get; set; }
-        /// <summary>Settable by the host.</summary>
+        /// <summary>Settable by the host: by default the language of the system's UI culture.</summary>
         public static SystemLanguage systemLanguage { get; set; }
         /// <summary>Settable by the host: true runs the game as in the editor (cheats on).</summary>
         public static bool isEditor { get; set; }
@@ -23,12 +24,13 @@ namespace UnityEngine
         public static event LogCallback logMessageReceived;
 
         // dataPath and isEditor are set once: a new start keeps the host's folder and mode.
-        static Application() { dataPath = Path.Combine(AppContext.BaseDirectory, "Data"); fReset(); }
+        static Application() { dataPath = Path.Combine(AppContext.BaseDirectory, "Game", "Game_Data"); fReset(); }
 
         internal static void fReset()
         {
             platform = RuntimePlatform.WindowsPlayer;
-            systemLanguage = SystemLanguage.English;
+            string ui = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            systemLanguage = ui == "ru" ? SystemLanguage.Russian : ui == "de" ? SystemLanguage.German : ui == "fr" ? SystemLanguage.French : SystemLanguage.English;
             productName = "Game";
             logMessageReceived = null;
         }
