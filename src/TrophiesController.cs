@@ -59,17 +59,24 @@ public static class TrophiesController
     {
         if (hints > 0)
             return;
-        // The world of the level just played counts once each of its levels is solved without hints.
-        int first = LVL.gate.PackSelect / LVL.gate.PacksInWorld * LVL.gate.PacksInWorld;
-        for (int p = first; p < first + LVL.gate.PacksInWorld; p++)
+        // Counts the worlds whose levels are all solved without hints: a world counts on the finish
+        // that completes it, not again on later finishes in it, and the count never goes down.
+        int worlds = 0;
+        for (int first = 0; first < LVL.gate.PackCount; first += LVL.gate.PacksInWorld)
         {
-            for (int l = 0; l < LVL.gate.LevelsInPack; l++)
+            bool all = true;
+            for (int p = first; p < first + LVL.gate.PacksInWorld; p++)
             {
-                if (LVL.gate.LevelStars[p, l] == 0 || usedHints[p, l] > 0)
-                    return;
+                for (int l = 0; l < LVL.gate.LevelsInPack; l++)
+                {
+                    if (LVL.gate.LevelStars[p, l] == 0 || usedHints[p, l] > 0)
+                        all = false;
+                }
             }
+            if (all)
+                worlds++;
         }
-        trophies[6].amount++;
+        trophies[6].amount = System.Math.Max(trophies[6].amount, worlds);
     }
 
     public static void fAddStars()
@@ -80,11 +87,13 @@ public static class TrophiesController
     public static void fUseHints(int count)
     {
         trophies[8].amount += count;
+        fAddTrophie();
     }
 
     public static void fAddMiniGame()
     {
         trophies[9].amount++;
+        fAddTrophie();
     }
 
     public static void fAddTrophie()
@@ -101,10 +110,12 @@ public static class TrophiesController
     public static void fAddHints(int count)
     {
         trophies[11].amount += count;
+        fAddTrophie();
     }
 
     public static void fAddLifes()
     {
         trophies[12].amount++;
+        fAddTrophie();
     }
 }
