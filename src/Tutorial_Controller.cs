@@ -294,6 +294,7 @@ public class Tutorial_Controller : MonoBehaviour {
         //отключаем этот класс
         Tutorial_Static.enable = false;
         Tutorial_Static.enableZoom = true;
+        Griddle_Scaler.gate.fCheckButton();
 
         //если попали на 2 уровень, сдвигаем страницу тутора вперед(с контроллером 1 уровня)
         if(LVL.gate.PackSelect == 0 && LVL.gate.LevelSelect == 1) {

@@ -115,7 +115,7 @@ public class Tutorial_Free_Level0 : MonoBehaviour {
             case 3: fPaintDemo(5); break;
             case 6: TC.TA.StartCoroutine(TC.TA.fShowHowCross(9, 0, fShow(TC.TD.hand), fHandRender(), fCell(9, 0))); break;
             case 8: TC.TA.StartCoroutine(TC.TA.fShowHowUseCanceler(9, 0, fShow(TC.TD.hand), fHandRender(), fCell(9, 0))); break;
-            case 11: Tutorial_Static.enableZoom = true; break;
+            case 11: Tutorial_Static.enableZoom = true; Griddle_Scaler.gate.fCheckButton(); break;
             case 14: fCancelDemo(9, TC.TD.mouse2, null); break;
         }
     }

@@ -9,8 +9,10 @@ public class Tutorial_Free_Level1 : Tutorial_Free_Level0 {
             Shop_ButtonEngine.hintClicked = Shop_ButtonEngine.hintBuyed;
         }
 
-        if (shown == 10)
+        if (shown == 10) {
             Tutorial_Static.enableZoom = true;
+            Griddle_Scaler.gate.fCheckButton();
+        }
     }
 
     // page 0 goes on when the hint is taken and its thank-you window closed
