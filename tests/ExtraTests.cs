@@ -39,6 +39,9 @@ public class ExtraTests
     {
         Play.fNewProfile();
         Play.f("press GUI_MainMenu.fPlay");
+        // world 0 (packs 0 and 1) solved without hints but for its first level
+        for (int i = 1; i < 6; i++)
+            LVL.gate.LevelStars[i / 3, i % 3] = 3;
         string screen = fFinish(0, 0);
         Assert.Contains("Trophy: First picture", screen);
         Assert.Contains("Stars: 0", screen);
@@ -53,6 +56,9 @@ public class ExtraTests
         screen = Play.f("press TrophiesRoom.fPreviousPage");
         Assert.Contains("Page: 3/4", screen);
         Assert.StartsWith("== Map ==", Play.f("press TrophiesRoom.fBack"));
+        // the world counts once, not again on a later finish in it
+        fFinish(0, 0);
+        Assert.Equal(1, TrophiesController.trophies[6].amount);
     }
 
     [Fact]
@@ -96,6 +102,8 @@ public class ExtraTests
         screen = fPairs();
         Assert.Contains("Card #0: 0\nCard #1: 0\nCard #2: 1", screen);
         Assert.Contains("Trophy: Card player", screen);
+        // trophies reached: first picture and card player
+        Assert.Equal(2, TrophiesController.trophies[10].amount);
         Assert.True(LVL.gate.MiniGame[0]);
         Assert.StartsWith("== Map ==", Play.f("press MiniGame_Controller.fToMap"));
         fFinish(0, 2);
@@ -138,6 +146,11 @@ public class ExtraTests
         screen = Play.f("press Griddle_Button_Menu.fShowShop", "press Shop_ButtonEngine.fSwitch 2", "press Shop_ButtonEngine.fThankYouOk_Click");
         Assert.Contains("money 0 | lives 4/5 | hints 1 0 0", screen);
         Assert.Contains("TutorialText: A hint opens one cell", screen);
+        // its zoom slide switches the zoom buttons on
+        for (int i = 0; i < 9; i++)
+            screen = Play.f("press Tutorial_Controller.fNextSlide");
+        Assert.Contains("TutorialText: Zoom in", screen);
+        Assert.DoesNotContain("the button is disabled", Play.f("press Griddle_Scaler.fZoom 0.5"));
     }
 
     [Fact]
