@@ -35,6 +35,8 @@ public static class Status {
         useTrophies = true;
         useCheats = Application.isEditor;
         showCheats = false;
+        // The build ships play.url beside its data folder or inside it, where Undestroy looks.
+        loadUrl = System.IO.File.Exists(Application.dataPath + "/../play.url") || System.IO.File.Exists(Application.dataPath + "/play.url");
         language = fGetLanguage(Application.systemLanguage);
         // A language whose strings do not ship falls back to English.
         if (Resources.Load("Localization/" + language + "/strings") == null)

@@ -18,6 +18,13 @@ public class MenuTests
         Assert.StartsWith("== MainMenu ==", Play.f("press GUI_Map_Buttons.fExit"));
         Play.f("press GUI_MainMenu.fSureExit", "press GUI_MainMenu.fExit");
         Assert.True(Player.quit);
+        // a build with play.url beside its data opens it on quit; the shell here can't, so the first quit is cancelled
+        System.IO.File.WriteAllText(Play.folder + "/play.url", "[InternetShortcut]");
+        Play.fStart("premium", false);
+        Play.f("quit");
+        Assert.False(Player.quit);
+        Play.f("quit");
+        Assert.True(Player.quit);
     }
 
     [Fact]
