@@ -29,19 +29,20 @@ public class Splasher : MonoBehaviour
             {
                 string way = Application.dataPath + "/../logo/splash" + (i + 1) + ".png";
                 string way2 = Application.dataPath + "/../logo/splash" + (i + 1) + ".jpg";
-                // A missing slot is skipped, so loaded images can land at indices that don't match
-                // count.
+                // A missing file is skipped; each found image takes the next slot.
                 string curWay = File.Exists(way) ? way : (File.Exists(way2) ? way2 : string.Empty);
                 if (curWay == string.Empty)
                     continue;
                 WWW www = new WWW("file:///" + curWay);
                 yield return www;
-                splash[i].sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0), 10f);
-                splashRect[i].sizeDelta = new Vector2(www.texture.width, www.texture.height);
+                splash[count].sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0), 10f);
+                splashRect[count].sizeDelta = new Vector2(www.texture.width, www.texture.height);
                 count++;
             }
-            // Only the first splash starts visible; at least one image must be found or this index
-            // fails.
+            // Only the first splash starts visible; with no image found the built-in splashes are
+            // shown.
+            if (count == 0)
+                count = defaultSplashes;
             splashTarget = new float[count];
             splashTarget[0] = 1;
             Invoke("fHide", HIDE_TIME);
