@@ -184,7 +184,7 @@ public class Tutorial_Controller : MonoBehaviour {
         //пустой тутор: fSkip - страница 0 - включает интерфейс пропусков
         if (LVL.gate.LevelSelect == 0 && LVL.gate.PackSelect == 0 && page == 0) {
             // Page 0 of the first level only shows the skip UI. It returns before fTutorialStart
-            // and before paintedPoints and enableZoom are reset.
+            // and before paintedPoints is reset; fTutorialStart locks the zoom.
             TD.tutorialUI.SetActive(false);
             TD.tutorialSkiper.SetActive(true);
             return;
@@ -227,6 +227,8 @@ public class Tutorial_Controller : MonoBehaviour {
         TD.tutorialSprites.SetActive(true);
         TD.tutorialSkiper.SetActive(false);
         Tutorial_Static.enable = true;
+        Tutorial_Static.enableZoom = false;
+        Griddle_Scaler.gate.fCheckButton();
 
         //стартуем со следующей страницы
         fNextSlide();

@@ -128,6 +128,8 @@ public class ExtraTests
         Play.f("press GUI_MainMenu.fPlay", "press GUI_Map_Buttons.fLevelSelect 0", "press GUI_Map_Buttons.fLoadLevel 0");
         screen = Play.f("press Tutorial_Controller.fTutorialStart", "press Tutorial_Controller.fNextSlide", "press Tutorial_Controller.fNextSlide");
         Assert.Contains("TutorialText: Tap the marked cells to paint them.", screen);
+        // the board does not zoom during the tutorial
+        Assert.DoesNotContain("Griddle_Scaler.fZoom", Play.f("scroll 1"));
         // the second level's tutorial gives a hint from the shop for free
         Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         // the board zooms again once the tutorial's level is left
