@@ -110,7 +110,9 @@ public static partial class Host
         gsp.parents = new Transform[4];
         for (int i = 0; i < gsp.parents.Length; i++)
             gsp.parents[i] = fGo("Proops" + i, moved).transform;
-        gsp.borderAngle = gsp.borderHorizontal = gsp.borderVertical = gsp.numberDesc = new GriddleProop[0];
+        gsp.borderHorizontal = gsp.borderVertical = gsp.numberDesc = new GriddleProop[0];
+        // a corner of the board's border, which the mobile clue panels push behind while they are out
+        gsp.borderAngle = new GriddleProop[] { new GriddleProop { prefab = fAdd<SpriteRenderer>("Border", prefabs).gameObject, count = 1 } };
         gsp.numberDescLeft = new GriddleProop[] { new GriddleProop() };
         gsp.numberDescUp = new GriddleProop[] { new GriddleProop() };
         gsp.proops = new GriddleProop[] { new GriddleProop() };

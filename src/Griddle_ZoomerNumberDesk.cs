@@ -65,7 +65,7 @@ public class Griddle_ZoomerNumberDesk : MonoBehaviour
         VOVleft = null;
         VOVup = null;
         this.enabled = false;
-        if (hide && VOVleft != null && VOVup != null)
+        if (hide)
             GZNR.fShow();
     }
 }

@@ -147,14 +147,17 @@ public class SystemTests
         Assert.Equal(1f, board.localScale.x);
         Assert.Equal(0f, board.localPosition.x);
 
-        // a clue panel slides over the board while its button is held
+        // a clue panel slides over the board while its button is held, with the board's border behind it
         Griddle_ZoomerNumberDesk desk = SystemFind.fFind<Griddle_ZoomerNumberDesk>();
+        SpriteRenderer border = desk.GZNR.GetComponentsInChildren<SpriteRenderer>()[0];
         Play.f("press Griddle_ZoomerNumberButton#0.OnPointerDown");
         Assert.NotEqual(0f, desk.left.localPosition.x);
         Assert.True(Griddle.gate.isNumberBoard);
+        Assert.Equal(-1, border.sortingOrder);
         Play.f("press Griddle_ZoomerNumberButton#0.OnPointerUp");
         Assert.Equal(Vector3.zero, desk.left.localPosition);
         Assert.False(Griddle.gate.isNumberBoard);
+        Assert.Equal(1, border.sortingOrder);
     }
 }
 
