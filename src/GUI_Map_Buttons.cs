@@ -158,7 +158,7 @@ public class GUI_Map_Buttons : MonoBehaviour {
         {
             if (LVL.gate.fLevelBuyed())
             {
-                if (LVL.gate.fDialogueTime())
+                if (LVL.gate.LevelSelect == 0 && LVL.gate.fDialogueTime())
                 {
                     loaderBar.fLoadLevel(Scenes.dialogue);
                 }

@@ -70,12 +70,14 @@ public class ExtraTests
         Assert.StartsWith("== Griddle ==", Play.f("key Return"));
         Assert.True(LVL.gate.Dialogues[0]);
         Assert.Equal(1, LVL.gate.PackSelect);
-        // the last story comes before the game's last level and returns to the map
+        // the last story comes after the game's last level, which the map's play opens, and returns to the map
         Play.f("press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         for (int p = 0; p < 4; p++)
             for (int l = 0; l < 3; l++)
                 LVL.gate.LevelOpen[p, l] = true;
-        screen = Play.f("press GUI_Map_Buttons.fPlay");
+        Assert.StartsWith("== Griddle ==", Play.f("press GUI_Map_Buttons.fPlay"));
+        ShopTests.fSolve();
+        screen = Play.f("wait 3", "press Griddle_Button_Menu.fShowFinish", "press Trophies_GUI.fClose", "press Griddle_Button_Menu.fNextLevel");
         Assert.Contains("Story: Welcome back, Ann!", screen);
         screen = Play.f("press Dialogues_Button#0.OnMouseDown", "press Dialogues_Button#1.OnMouseDown", "key Return");
         Assert.StartsWith("== Map ==", screen);
