@@ -21,6 +21,7 @@ public class Loader : MonoBehaviour {
         if (Status.isMobile)
             Options.GameCursor = false;
         Options.fLoadCursor();
+        Options.fSetResolution();
         Localizator.fSetLocalization();
         Prices.fSetPrices();
         ProfilerPreload.fFirstLoad();

@@ -116,6 +116,12 @@ public class SystemTests
         Play.f("wait 0.1");
         Assert.Equal(768, Screen.height);
         Assert.False(Options.FullScreen);
+        // a start sets the resolution for the window's mode
+        Play.f("quit");
+        Host.fStart("premium");
+        Screen.SetResolution(1024, 768, false);
+        Play.f("wait 10");
+        Assert.Equal(1366, Screen.width);
     }
 
     [Fact]
