@@ -103,10 +103,8 @@ public class Shop_ButtonEngine : MonoBehaviour, IVideo, IBuy {
 
     private void fReloadItems() {
         // Покупка жизней
-        if (LVL.gate.Lifes >= LVL.gate.LifesMax) {
-            for (int i = 0; i < lifes.Length; i++) {
-                lifes[i].itemObject.SetActive(false);
-            }
+        for (int i = 0; i < lifes.Length; i++) {
+            lifes[i].itemObject.SetActive(LVL.gate.Lifes < LVL.gate.LifesMax);
         }
         // Покупка оплошностей
         if (!Status.isMobile)

@@ -147,12 +147,13 @@ public class ShopTests
         Play.fNewProfile("freemium");
         Play.f("press GUI_MainMenu.fPlay");
         LVL.gate.Money = 1000;
-        string screen = Play.f("press GUI_Map_Buttons.fOpenShop");
+        fLevel(0, 0);
+        string screen = Play.f("press Griddle_Button_Menu.fShowShop");
         Assert.DoesNotContain("LIFE", screen);
+        // lives lost in the level: the same shop offers them
         Play.f("press Shop_ButtonEngine.fSwitch 11");
         LVL.gate.Lifes = 3;
         LVL.gate.NewLife = DateTime.Now.AddMinutes(30);
-        fLevel(0, 0);
         screen = Play.f("press Griddle_Button_Menu.fShowShop");
         Assert.True(Status.onPause);
         Assert.Contains("LIFE: 100\n", screen);
