@@ -181,9 +181,9 @@ public class GriddleCellController : MonoBehaviour
         Griddle.gate.cellsScript[index[0], index[1]].onHover.enabled = true;
         Griddle.gate.cellsScript[index[0], index[1]].onHover.sprite = Griddle.gate.typeCellHover;
 
-        // Cells change only on the frame the paint button for the current mode is released; on
-        // other frames this just shows hover and counts.
-        if (Input.GetMouseButtonUp(Griddle.gate.paintType[t]))
+        // Cells change only on the frame the paint button for the current mode (on mobile the
+        // touch, button 0) is released; on other frames this just shows hover and counts.
+        if (Input.GetMouseButtonUp(Status.isMobile ? 0 : Griddle.gate.paintType[t]))
         {
             Tutorial_Static.selectedCell = 0;
 

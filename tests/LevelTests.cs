@@ -109,7 +109,8 @@ public class LevelTests
     public void LevelMobileTapsCycleTheMarkAndAWrongPaintHoldsTheFinish()
     {
         fFirstLevel("mobile");
-        Play.f("cell 0 0");
+        // the paint/cross clicker leaves taps working
+        Play.f("press Griddle_Button_Menu.fSwitchPaintType + Griddle_Clicker_Thumb.fSwitchThumb", "cell 0 0");
         Assert.Equal(Griddle.paint, Griddle.gate.paintedCells[0, 0]);
         Assert.Equal(1, Griddle.gate.errors);
         Play.f("cell 0 0");
