@@ -128,6 +128,12 @@ public class SystemTests
         Play.f("wait 0.1");
         Assert.Equal(768, Screen.height);
         Assert.False(Options.FullScreen);
+        // a start sets the resolution for the window's mode
+        Play.f("quit");
+        Host.fStart("premium");
+        Screen.SetResolution(1024, 768, false);
+        Play.f("wait 10");
+        Assert.Equal(1366, Screen.width);
     }
 
     [Fact]
@@ -159,14 +165,17 @@ public class SystemTests
         Assert.Equal(1f, board.localScale.x);
         Assert.Equal(0f, board.localPosition.x);
 
-        // a clue panel slides over the board while its button is held
+        // a clue panel slides over the board while its button is held, with the board's border behind it
         Griddle_ZoomerNumberDesk desk = SystemFind.fFind<Griddle_ZoomerNumberDesk>();
+        SpriteRenderer border = desk.GZNR.GetComponentsInChildren<SpriteRenderer>()[0];
         Play.f("press Griddle_ZoomerNumberButton#0.OnPointerDown");
         Assert.NotEqual(0f, desk.left.localPosition.x);
         Assert.True(Griddle.gate.isNumberBoard);
+        Assert.Equal(-1, border.sortingOrder);
         Play.f("press Griddle_ZoomerNumberButton#0.OnPointerUp");
         Assert.Equal(Vector3.zero, desk.left.localPosition);
         Assert.False(Griddle.gate.isNumberBoard);
+        Assert.Equal(1, border.sortingOrder);
     }
 }
 
