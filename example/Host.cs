@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -237,7 +238,7 @@ quit                               quit the game";
     }
 
     /// <summary>
-    /// What the screen shows: the scene, the visible texts, the board, the buttons, money and
+    /// What the screen shows: the scene, the visible texts, what OnGUI drew, the board, the buttons, money and
     /// lives.
     /// </summary>
     public static string fScreen()
@@ -254,6 +255,9 @@ quit                               quit the game";
                 if (c is Button && ((Button)c).interactable || c is BoxCollider && !c.name.EndsWith("(Clone)"))
                     buttons.Append("[" + c.name + "] ");
             }
+        // what OnGUI drew: labels without their rich-text tags, buttons with the screen point that clicks them
+        foreach (KeyValuePair<Rect, string> g in GUI.drawn)
+            s.Append("OnGUI: " + Regex.Replace(g.Value, "<[^>]*>", "") + (g.Value.StartsWith("[") ? " at " + (int)(g.Key.x + g.Key.width / 2f) + " " + (int)(Screen.height - g.Key.y - g.Key.height / 2f) : "") + "\n");
         foreach (MonoBehaviour mb in all)
         {
             if (mb is GUI_Map_Level)

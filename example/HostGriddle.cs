@@ -297,6 +297,9 @@ public static partial class Host
 
         Cheats ch = fAdd<Cheats>("Cheats", root);
         ch.cheat = fUi("CheatPanel", ch.gameObject, false);
+        // the mobile cheat panel: a button for each call of Cheats that the level runs
+        foreach (string call in new string[] { "fAddMoney", "fAddHints", "fAddLifes", "fAddTrophies", "fFinishLevel", "fBack" })
+            fUi("Cheats." + call, ch.cheat).AddComponent<Button>();
         ch.activeScene = Scenes.level;
         ch.cam = cam.transform;
         ch.Shop = shop.ShopObject;

@@ -525,6 +525,9 @@ public static partial class Host
         Cheats ch = fAdd<Cheats>("Cheats", root);
         gm.Cheat = ch.gameObject;
         ch.cheat = fUi("CheatPanel", ch.gameObject, false);
+        // the mobile cheat panel: a button for each call of Cheats that the map runs
+        foreach (string call in new string[] { "fAddMoney", "fAddHints", "fAddLifes", "fAddTrophies", "fFinishAll", "fFinishSelect", "fDeleteSave", "fBack" })
+            fUi("Cheats." + call, ch.cheat).AddComponent<Button>();
         ch.activeScene = Scenes.map;
         ch.cam = cam.transform;
         ch.Shop = shop.ShopObject;

@@ -151,8 +151,15 @@ public class ExtraTests
             Assert.Contains("Money: 50000", screen);
             Assert.Contains("hints 10 10 10", screen);
             Assert.Contains("Pack0Stars: 9 /9", Play.f("key Keypad2"));
+            // F1 lists the keys as OnGUI labels
+            Assert.Contains("OnGUI: Numpad 1 - ", Play.f("key F1"));
+            Assert.DoesNotContain("OnGUI:", Play.f("key F1"));
             ShopTests.fLevel(0, 0);
             Assert.Contains("| solved", Play.f("key Keypad0"));
+            // on mobile OnGUI's C button opens the panel of cheat buttons
+            Play.fNewProfile("mobile");
+            Assert.Contains("OnGUI: [C] at 35 733", Play.f("press GUI_MainMenu.fPlay"));
+            Assert.Contains("money 50000", Play.f("mouse 0 down 35 733", "mouse 0 up", "press Cheats.fAddMoney"));
         }
         finally
         {

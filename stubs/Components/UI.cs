@@ -1,4 +1,5 @@
 // Stand-in for Unity's engine: the UI components (UnityEngine.UI, Canvas, CanvasGroup, IMGUI's GUI) as value holders.
+using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -77,12 +78,16 @@ namespace UnityEngine
         public Camera worldCamera;
     }
 
-    // Immediate-mode GUI: nothing is drawn; a button reports a left click released inside its rect (top-left origin).
+    // Immediate-mode GUI: nothing is drawn, but what OnGUI drew in the last frame is kept for the host to print (the player
+    // clears it before OnGUI); a button reports a left click released inside its rect (top-left origin).
     public static class GUI
     {
-        public static void Label(Rect position, string text) { }
+        /// <summary>The labels, and the buttons as "[text]", that OnGUI drew in the last frame, with their rects.</summary>
+        public static List<KeyValuePair<Rect, string>> drawn = new List<KeyValuePair<Rect, string>>();
+        public static void Label(Rect position, string text) { drawn.Add(new KeyValuePair<Rect, string>(position, text)); }
         public static bool Button(Rect position, string text)
         {
+            drawn.Add(new KeyValuePair<Rect, string>(position, "[" + text + "]"));
             return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
         }
     }

@@ -50,6 +50,7 @@ namespace UnityEngine
             Mouse();
             Each("Update");
             Delayed();
+            GUI.drawn.Clear();
             Each("OnGUI");
             EndOfFrame();
             Input.fEndFrame();
