@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static partial class Host
@@ -201,8 +203,15 @@ public static partial class Host
             Griddle_ZoomerNumberButton z = zb.gameObject.AddComponent<Griddle_ZoomerNumberButton>();
             z.GZN = zd;
             z.zoomerType = (ZoomerDesk)i;
-            z.point = fGo("Point", zb.gameObject).transform;
-            z.pointGui = fGo("PointGui", zb.gameObject).transform;
+            // the game sets point's world position and gives its local one to the panel, so it shares the panels' parent
+            z.point = fGo("Point", numbers).transform;
+            // pointGui is the edge of the screen that the panel is hidden past (the left one, the top one), placed
+            // as the canvas lays it out once the scene has woken and its Zoomer has fitted the camera
+            Transform edge = z.pointGui = fGo("PointGui", zb.gameObject).transform;
+            Vector3 at = i == 0 ? new Vector3(0f, Screen.height / 2f, 0f) : new Vector3(Screen.width / 2f, Screen.height, 0f);
+            UnityAction<Scene, LoadSceneMode> place = null;
+            place = (scene, mode) => { edge.position = cam.ScreenToWorldPoint(at); UnityEngine.SceneManagement.SceneManager.sceneLoaded -= place; };
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += place;
             z.desk = i == 0 ? left.transform : up.transform;
             z.buttonImage = zb.buttonImage;
             z.buttonButton = zb.buttonButton;

@@ -90,10 +90,16 @@ public static partial class Host
             fButton(b, w);
         return w;
     }
+    /// <summary>
+    /// A scene's camera, with the Zoomer that fits its size to the screen's aspect.
+    /// </summary>
     static Camera fCamera(GameObject parent)
     {
         Camera c = fAdd<Camera>("Camera", parent);
         c.orthographicSize = 5f;
+        Zoomer z = c.gameObject.AddComponent<Zoomer>();
+        z.cam = c;
+        z.baseSize = 5f;
         return c;
     }
     static Sprite fSprite(string name)
@@ -294,10 +300,7 @@ public static partial class Host
     static void fMainMenu()
     {
         GameObject root = fUi("MainMenu", null), prefabs = fGo("Prefabs", null, false);
-        Camera cam = fCamera(root);
-        Zoomer z = cam.gameObject.AddComponent<Zoomer>();
-        z.cam = cam;
-        z.baseSize = 5f;
+        fCamera(root);
         root.AddComponent<FontController>();
         GameObject menu = fUi("Menu", root);
         ShadowController sc = menu.AddComponent<ShadowController>();

@@ -128,10 +128,22 @@ public class SystemTests
         Play.f("press GUI_MainMenu.fPlay", "press GUI_Map_Buttons.fExit");
         Assert.Equal(6.667f, SystemFind.fFind<Zoomer>().cam.orthographicSize, 3);
 
-        Play.f("press GUI_MainMenu.fPlay", "press GUI_Map_Buttons.fPlay", "press Tutorial_Controller.fShowCloseWindow", "press Tutorial_Controller.fTutorialClose");
+        string screen = Play.f("press GUI_MainMenu.fPlay", "press GUI_Map_Buttons.fPlay", "press Tutorial_Controller.fShowCloseWindow", "press Tutorial_Controller.fTutorialClose");
+        Assert.Equal(6.667f, Cameroid.gate.mainCamera.orthographicSize, 3);
+        // the clue panels' buttons show once a panel is past the screen's edge
+        Assert.DoesNotContain("Griddle_ZoomerNumberButton", screen);
         Transform board = SystemFind.fFind<Griddle_ScreenData>().board;
-        Play.f("press Griddle_Scaler.fZoom 1", "press Griddle_Scaler.fZoom 1.5");
+        Play.f("press Griddle_Scaler.fZoom 0.5", "press Griddle_Scaler.fZoom 0.5", "press Griddle_Scaler.fZoom 0.5", "press Griddle_Scaler.fZoom 0.5");
         Assert.Equal(3f, board.localScale.x);
+
+        // the top clue panel slides into view while its button is held
+        Griddle_ZoomerNumberDesk desk = SystemFind.fFind<Griddle_ZoomerNumberDesk>();
+        Play.f("press Griddle_ZoomerNumberButton#1.OnPointerDown");
+        Assert.InRange(desk.up.position.y, -6.667f, 6.667f);
+        Assert.True(Griddle.gate.isNumberBoard);
+        Play.f("press Griddle_ZoomerNumberButton#1.OnPointerUp");
+        Assert.Equal(Vector3.zero, desk.up.localPosition);
+        Assert.False(Griddle.gate.isNumberBoard);
         Play.f("press Griddle_Scaler.fZoom -0.5");
         Assert.Equal(2.5f, board.localScale.x);
 
@@ -141,20 +153,11 @@ public class SystemTests
         Input.mousePosition = new Vector3(1000f, 300f, 0f);
         Play.f("wait 0.1", "mouse 0 up");
         Assert.Equal(3.75f, board.localPosition.x, 3);
-        Play.f("press Griddle_Scaler.fZoom -1");
+        Play.f("press Griddle_Scaler.fZoom -0.5", "press Griddle_Scaler.fZoom -0.5");
         Assert.Equal(1.25f, board.localPosition.x, 3);
-        Play.f("press Griddle_Scaler.fZoom -5");
+        Play.f("press Griddle_Scaler.fZoom -0.5");
         Assert.Equal(1f, board.localScale.x);
         Assert.Equal(0f, board.localPosition.x);
-
-        // a clue panel slides over the board while its button is held
-        Griddle_ZoomerNumberDesk desk = SystemFind.fFind<Griddle_ZoomerNumberDesk>();
-        Play.f("press Griddle_ZoomerNumberButton#0.OnPointerDown");
-        Assert.NotEqual(0f, desk.left.localPosition.x);
-        Assert.True(Griddle.gate.isNumberBoard);
-        Play.f("press Griddle_ZoomerNumberButton#0.OnPointerUp");
-        Assert.Equal(Vector3.zero, desk.left.localPosition);
-        Assert.False(Griddle.gate.isNumberBoard);
     }
 }
 
