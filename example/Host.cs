@@ -15,7 +15,7 @@ using UnityEngine.UI;
 public static partial class Host
 {
     public const string usage =
-@"press <Component>.<method> [args]  call a button's method on the active component (Component#n: the n-th one; an object name works too)
+@"press <Component>.<method> [args]  call the method of a button on the screen, on the active component (Component#n: the n-th one; an object name works too)
 cell <x> <y> [0|1] [down|up]       the board cell under the pointer: click it with mouse button 0 or 1, or only press/release
 drag <x1> <y1> <x2> <y2> [0|1]     paint (0) or cross (1) the line of cells from the first to the second
 mouse <button> down|up [x y]       press or release a mouse button where the pointer is, or at x y
@@ -80,6 +80,8 @@ quit                               quit the game";
                 case "press":
                     if (fDisabled(line.Trim().Substring(6).Trim()))
                         return "the button is disabled\n" + fScreen();
+                    if (!fOnScreen(line.Trim().Substring(6).Trim()))
+                        return "no button on the screen makes that call\n" + fScreen();
                     // a button whose onClick makes several calls is named after them, joined by " + "
                     foreach (string call in line.Trim().Substring(6).Split('+'))
                     {
@@ -142,7 +144,23 @@ quit                               quit the game";
     }
 
     /// <summary>
-    /// Calls the method as a button's onClick would; "Type#n" picks the n-th active one.
+    /// A press makes only a call that the screen offers: a button or clickable object named after it (a held
+    /// button makes both its pointer down and up), a slider or toggle named after the call its value makes, a
+    /// card on the table by its place.
+    /// </summary>
+    static bool fOnScreen(string call)
+    {
+        string held = call.Replace("OnPointerUp", "OnPointerDown");
+        foreach (GameObject r in roots)
+            foreach (Component c in r.GetComponentsInChildren<Component>())
+                if ((c is Button || c is BoxCollider) && c.name.Replace("OnPointerUp", "OnPointerDown") == held || (c is Slider || c is Toggle) && call.StartsWith(c.name + " ")
+                    || c is MiniGame_Card && call == "MiniGame_Card#" + fPlace((MonoBehaviour)c) + ".OnMouseDown")
+                    return true;
+        return false;
+    }
+
+    /// <summary>
+    /// Calls the method as a button's onClick would; "Type#n" picks the n-th active one (a card: the one at place n).
     /// </summary>
     static void fPress(string target, string[] w)
     {
@@ -163,7 +181,7 @@ quit                               quit the game";
             foreach (MethodInfo mi in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 if (mi.Name == name && (m == null || mi.GetParameters().Length == args))
                     m = mi;
-            if (m == null || index-- > 0)
+            if (m == null || (mb is MiniGame_Card ? fPlace(mb) != index : index-- > 0))
                 continue;
             ParameterInfo[] ps = m.GetParameters();
             object[] values = new object[ps.Length];
@@ -275,10 +293,12 @@ quit                               quit the game";
             }
             if (mb is GriddleSaveLevel)
                 s.Append("Stars: " + Array.FindAll(((GriddleSaveLevel)mb).starAnim, o => o.activeSelf).Length + "\n");
-            // a card shows its number while it faces the player
-            if (mb is MiniGame_Card)
-                s.Append("Card #" + all.FindAll(o => o is MiniGame_Card).IndexOf(mb) + ": " + ((mb.transform.rotation * Vector3.forward).z < 0f ? ((MiniGame_Card)mb).Number + "" : "?") + "\n");
         }
+        // the cards on the table by their place, each showing its number while it faces the player
+        List<MonoBehaviour> cards = all.FindAll(o => o is MiniGame_Card && fPlace(o) >= 0);
+        cards.Sort((a, b) => fPlace(a) - fPlace(b));
+        foreach (MonoBehaviour c in cards)
+            s.Append("Card #" + fPlace(c) + ": " + ((c.transform.rotation * Vector3.forward).z < 0f ? ((MiniGame_Card)c).Number + "" : "?") + "\n");
         fBoard(s);
         foreach (GoogleMobileAds.Api.BannerView b in GoogleMobileAds.Api.BannerView.views)
             if (b.shown)
@@ -287,6 +307,18 @@ quit                               quit the game";
         if (LVL.gate.Hints != null)
             s.Append("money " + LVL.gate.Money + " | lives " + LVL.gate.Lifes + "/" + LVL.gate.LifesMax + " | hints " + string.Join(" ", LVL.gate.Hints) + " | mistakes " + LVL.gate.Mistakes + "\n");
         return s.ToString();
+    }
+
+    /// <summary>
+    /// A card's place on the table, row by row in the slots that MiniGame_Controller deals into; -1 once it has
+    /// left its slot (a pair flies away).
+    /// </summary>
+    public static int fPlace(MonoBehaviour card)
+    {
+        MiniGame_Controller mc = MiniGame_Controller.gate;
+        Vector3 p = card.transform.position;
+        int i = (int)Math.Round((p.x - mc.startPos.x) / mc.step.x), j = (int)Math.Round((p.y - mc.startPos.y) / mc.step.y);
+        return i >= 0 && i < mc.cardPerLine && j >= 0 && j < mc.cardPerColum && p == new Vector3(mc.startPos.x + mc.step.x * i, mc.startPos.y + mc.step.y * j, 0f) ? j * mc.cardPerLine + i : -1;
     }
 
     static string fShown(Component c)

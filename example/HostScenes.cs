@@ -357,9 +357,10 @@ public static partial class Host
 
         // options, help and credits
         GameObject opt = op.options = op.menu = fWindow("Options", root, "options_txt_header", "GUI_Option.fOK");
-        op.MusicVolume = fUi("Music", opt).AddComponent<Slider>();
-        op.SoundVolume = fUi("Sound", opt).AddComponent<Slider>();
-        op.SysCursor = fUi("GameCursor", opt).AddComponent<Toggle>();
+        // sliders and the toggle are named after the call their value makes
+        op.MusicVolume = fUi("GUI_Option.fMusicSlider", opt).AddComponent<Slider>();
+        op.SoundVolume = fUi("GUI_Option.fSoundSlider", opt).AddComponent<Slider>();
+        op.SysCursor = fUi("GUI_Option.fCursor", opt).AddComponent<Toggle>();
         op.FullScreen = fButton("GUI_Option.fFullScreen", opt).buttonImage;
         GUI_ButtonState help = fButton("GUI_Option.fHelp", opt), credits = fButton("GUI_Option.fCredits", opt);
         fArt(op);

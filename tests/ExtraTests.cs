@@ -11,16 +11,15 @@ using Xunit;
 public class ExtraTests
 {
     /// <summary>
-    /// Turns the mini-game's cards pair by pair, as a player who remembers them.
+    /// Turns the mini-game's cards pair by pair by their places, as a player who remembers them.
     /// </summary>
     static string fPairs()
     {
-        Play.f("press MiniGame_MenuPause.fShowRules false");
         MiniGame_Card[] cards = MiniGame_Controller.gate.GetComponentsInChildren<MiniGame_Card>();
         for (int a = 0; a < cards.Length; a++)
             for (int b = a + 1; b < cards.Length; b++)
                 if (cards[a].Number == cards[b].Number)
-                    Play.f("press MiniGame_Card#" + a + ".OnMouseDown", "press MiniGame_Card#" + b + ".OnMouseDown");
+                    Play.f("press MiniGame_Card#" + Host.fPlace(cards[a]) + ".OnMouseDown", "press MiniGame_Card#" + Host.fPlace(cards[b]) + ".OnMouseDown");
         return Play.f("wait 2");
     }
 
@@ -71,7 +70,7 @@ public class ExtraTests
         Assert.True(LVL.gate.Dialogues[0]);
         Assert.Equal(1, LVL.gate.PackSelect);
         // the last story comes before the game's last level and returns to the map
-        Play.f("press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
+        Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         for (int p = 0; p < 4; p++)
             for (int l = 0; l < 3; l++)
                 LVL.gate.LevelOpen[p, l] = true;
@@ -89,12 +88,17 @@ public class ExtraTests
         Play.f("press GUI_MainMenu.fPlay");
         LVL.gate.LevelOpen[0, 2] = true;
         fFinish(0, 2);
+        UnityEngine.Random.InitState(1);
         string screen = Play.f("press Trophies_GUI.fClose", "press Griddle_Button_Menu.fFinishToMap");
         Assert.StartsWith("== MiniGame ==", screen);
         Assert.Contains("RulesText: Turn two cards at a time", screen);
         Assert.Contains("Card #5: ?", screen);
+        // the cards are listed by their places on the table, where this deal put no pair on the first two
+        screen = Play.f("press MiniGame_MenuPause.fShowRules false", "press MiniGame_Card#0.OnMouseDown", "press MiniGame_Card#1.OnMouseDown");
+        Assert.Matches(@"Card #0: (\d)\nCard #1: (?!\1)\d\n", screen);
+        Play.f("wait 2");
         screen = fPairs();
-        Assert.Contains("Card #0: 0\nCard #1: 0\nCard #2: 1", screen);
+        Assert.DoesNotContain("Card #", screen);
         Assert.Contains("Trophy: Card player", screen);
         Assert.True(LVL.gate.MiniGame[0]);
         Assert.StartsWith("== Map ==", Play.f("press MiniGame_Controller.fToMap"));
@@ -242,6 +246,7 @@ public class ExtraTests
         l.LevelOpen[2, 0] = l.LevelOpen[2, 2] = true;
         fFinish(2, 2);
         Assert.StartsWith("== MiniGame ==", Play.f("press Trophies_GUI.fClose", "press Griddle_Button_Menu.fNextLevel"));
+        Play.f("press MiniGame_MenuPause.fShowRules false");
         fPairs();
         Assert.Equal(new[] { false, true }, l.MiniGame);
         Assert.False(l.fMiniGameTime());

@@ -84,6 +84,8 @@ public class LevelTests
         Assert.Equal(68, Griddle.gate.controlCellsCount);
         screen = Play.f(firstLevel.Take(2).ToArray());
         Assert.Contains("1*", screen);
+        // the finish button is not shown yet, so it cannot be pressed
+        Assert.StartsWith("no button on the screen makes that call", Play.f("press Griddle_Button_Menu.fShowFinish"));
         screen = Play.f(firstLevel.Skip(2).ToArray());
         Assert.Contains("| errors 0 | coins 440 | solved", screen);
         int time = Griddle.gate.playTime;
@@ -120,7 +122,7 @@ public class LevelTests
         Assert.False(Griddle.gate.finish);
         string screen = Play.f("cell 0 0");
         Assert.Contains("| coins 440 | solved", screen);
-        screen = Play.f("press Griddle_Button_Menu.fShowFinish", "press Trophies_GUI.fClose");
+        screen = Play.f("wait 3", "press Griddle_Button_Menu.fShowFinish", "press Trophies_GUI.fClose");
         // mistakes cost no stars on mobile
         Assert.Contains("Stars: 3", screen);
     }
@@ -162,7 +164,7 @@ public class LevelTests
         Assert.Contains("No hints left", screen);
         Assert.Empty(fCells(Griddle.paint));
         // the window's close button also lifts the pause
-        Play.f("press Griddle_Button_Menu.fShowBuyHintsWindow false", "press Griddle_Button_Menu.fPause false");
+        Play.f("press Griddle_Button_Menu.fShowBuyHintsWindow false + Griddle_Button_Menu.fPause false");
         LVL.gate.Hints = new int[] { 1, 1, 1 };
         Play.f("press Griddle_Button_Toltip.fToltipOne");
         Assert.Single(fCells(Griddle.paint));

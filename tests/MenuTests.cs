@@ -29,7 +29,7 @@ public class MenuTests
         Play.fStart("premium", false);
         Assert.StartsWith("== MiniGame ==", Play.f("press GUI_MainMenu.fPlay"));
         // once it is finished, play goes to the map again
-        Play.f("key Keypad0", "press Trophies_GUI.fClose", "press MiniGame_Controller.fToMap", "press GUI_Map_Buttons.fExit");
+        Play.f("key Keypad0", "press MiniGame_Controller.fToMap", "press GUI_Map_Buttons.fExit");
         Assert.StartsWith("== Map ==", Play.f("press GUI_MainMenu.fPlay"));
     }
 
@@ -44,7 +44,7 @@ public class MenuTests
         Assert.Equal(1920, Screen.width);
         Assert.Contains("HelpBtn.fShowHelp true", Play.f("press GUI_Option.fHelp"));
         Assert.Contains("CreditsText: ", Play.f("press GUI_Option.fClose", "press GUI_Option.fCredits"));
-        Assert.Contains("OptionsText: ", Play.f("press GUI_Option.fClose", "press GUI_Option.fOptions"));
+        Assert.Contains("OptionsText: ", Play.f("key Return"));
         Assert.DoesNotContain("OptionsText: ", Play.f("press GUI_Option.fOK"));
 
         // a new start reads them back from the profile
@@ -52,9 +52,9 @@ public class MenuTests
         Options.GameCursor = true;
         Play.fStart("premium", false);
         string s = Play.f("press GUI_Option.fOptions");
-        Assert.Contains("Music: 0.2", s);
-        Assert.Contains("Sound: 0.7", s);
-        Assert.Contains("GameCursor: off", s);
+        Assert.Contains("GUI_Option.fMusicSlider: 0.2", s);
+        Assert.Contains("GUI_Option.fSoundSlider: 0.7", s);
+        Assert.Contains("GUI_Option.fCursor: off", s);
         Assert.Null(Player.cursor);
     }
 
@@ -72,7 +72,7 @@ public class MenuTests
         Assert.Equal(-1600f, SystemFind.fFind<HelpController>().pagesHelp.anchoredPosition.x);
         Assert.Contains("Page: 2/3", Play.f("press HelpController.fPreviousPage"));
 
-        s = Play.f("press HelpBtn.fShowHelp false", "press HelpBtn.fShowRules true + HelpController.fIsHelpPage false");
+        s = Play.f("press HelpBtn.fShowHelp false + HelpBtn.fShowRules false", "press HelpBtn.fShowRules true + HelpController.fIsHelpPage false");
         Assert.Contains("Header: How to play", s);
         Assert.Contains("RulesPages0: Paint the cells", s);
         Assert.Contains("Page: 1/3", s);
@@ -88,7 +88,7 @@ public class MenuTests
     {
         Play.fStart("mobile");
         string s = Play.f("press GUI_Option.fOptions", "press GUI_Option.fHelp", "press HelpBtn.fShowHelp true + HelpController.fIsHelpPage true");
-        Assert.DoesNotContain("GameCursor", s);
+        Assert.DoesNotContain("GUI_Option.fCursor", s);
         Assert.Contains("Page: 1/3", s);
         Assert.Contains("Page: 2/3", fSwipe(600f, 400f));
         Assert.Contains("Page: 2/3", fSwipe(600f, 570f));

@@ -43,7 +43,8 @@ public static class Play
     /// </summary>
     public static string fNewProfile(string build = "premium", string name = "Ann")
     {
-        fStart(build);
-        return f("type " + name, "press GUI_Profiler.fCreate");
+        string screen = fStart(build);
+        // on mobile the game makes its profile itself
+        return build == "mobile" ? screen : f("type " + name, "press GUI_Profiler.fCreate");
     }
 }

@@ -85,11 +85,11 @@ public class ShopTests
         Play.f("press GUI_MainMenu.fPlay");
         LVL.gate.LevelOpen[1, 0] = LVL.gate.LevelOpen[1, 1] = true;
         fLevel(1, 1);
-        string screen = Play.f("press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
+        string screen = Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         Assert.StartsWith("== Map ==", screen);
         Assert.Contains("Lives: 4\nNextLife: 29:5", screen);
         fLevel(1, 1);
-        Play.f("press Griddle_Button_Menu.fShowRestartWindow true", "press Griddle_Button_Menu.fRestart");
+        Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowRestartWindow true", "press Griddle_Button_Menu.fRestart");
         Assert.Equal(3, LVL.gate.Lifes);
         // three wrong cells: the fail window, one life less
         int n = 0;
@@ -109,7 +109,7 @@ public class ShopTests
         for (int i = 0; i < 3; i++)
         {
             fLevel(1, 1);
-            Play.f("press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
+            Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         }
         screen = Play.f("press GUI_Map_Buttons.fLevelSelect 1", "press GUI_Map_Buttons.fLoadLevel 1");
         Assert.StartsWith("== Map ==", screen);
