@@ -90,10 +90,16 @@ public static partial class Host
             fButton(b, w);
         return w;
     }
+    /// <summary>
+    /// A scene's camera, with the Zoomer that fits its size to the screen's aspect.
+    /// </summary>
     static Camera fCamera(GameObject parent)
     {
         Camera c = fAdd<Camera>("Camera", parent);
         c.orthographicSize = 5f;
+        Zoomer z = c.gameObject.AddComponent<Zoomer>();
+        z.cam = c;
+        z.baseSize = 5f;
         return c;
     }
     static Sprite fSprite(string name)
@@ -294,10 +300,7 @@ public static partial class Host
     static void fMainMenu()
     {
         GameObject root = fUi("MainMenu", null), prefabs = fGo("Prefabs", null, false);
-        Camera cam = fCamera(root);
-        Zoomer z = cam.gameObject.AddComponent<Zoomer>();
-        z.cam = cam;
-        z.baseSize = 5f;
+        fCamera(root);
         root.AddComponent<FontController>();
         GameObject menu = fUi("Menu", root);
         ShadowController sc = menu.AddComponent<ShadowController>();
@@ -354,9 +357,10 @@ public static partial class Host
 
         // options, help and credits
         GameObject opt = op.options = op.menu = fWindow("Options", root, "options_txt_header", "GUI_Option.fOK");
-        op.MusicVolume = fUi("Music", opt).AddComponent<Slider>();
-        op.SoundVolume = fUi("Sound", opt).AddComponent<Slider>();
-        op.SysCursor = fUi("GameCursor", opt).AddComponent<Toggle>();
+        // sliders and the toggle are named after the call their value makes
+        op.MusicVolume = fUi("GUI_Option.fMusicSlider", opt).AddComponent<Slider>();
+        op.SoundVolume = fUi("GUI_Option.fSoundSlider", opt).AddComponent<Slider>();
+        op.SysCursor = fUi("GUI_Option.fCursor", opt).AddComponent<Toggle>();
         op.FullScreen = fButton("GUI_Option.fFullScreen", opt).buttonImage;
         GUI_ButtonState help = fButton("GUI_Option.fHelp", opt), credits = fButton("GUI_Option.fCredits", opt);
         fArt(op);
@@ -525,6 +529,9 @@ public static partial class Host
         Cheats ch = fAdd<Cheats>("Cheats", root);
         gm.Cheat = ch.gameObject;
         ch.cheat = fUi("CheatPanel", ch.gameObject, false);
+        // the mobile cheat panel: a button for each call of Cheats that the map runs
+        foreach (string call in new string[] { "fAddMoney", "fAddHints", "fAddLifes", "fAddTrophies", "fFinishAll", "fFinishSelect", "fDeleteSave", "fBack" })
+            fUi("Cheats." + call, ch.cheat).AddComponent<Button>();
         ch.activeScene = Scenes.map;
         ch.cam = cam.transform;
         ch.Shop = shop.ShopObject;

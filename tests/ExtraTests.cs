@@ -11,16 +11,15 @@ using Xunit;
 public class ExtraTests
 {
     /// <summary>
-    /// Turns the mini-game's cards pair by pair, as a player who remembers them.
+    /// Turns the mini-game's cards pair by pair by their places, as a player who remembers them.
     /// </summary>
     static string fPairs()
     {
-        Play.f("press MiniGame_MenuPause.fShowRules false");
         MiniGame_Card[] cards = MiniGame_Controller.gate.GetComponentsInChildren<MiniGame_Card>();
         for (int a = 0; a < cards.Length; a++)
             for (int b = a + 1; b < cards.Length; b++)
                 if (cards[a].Number == cards[b].Number)
-                    Play.f("press MiniGame_Card#" + a + ".OnMouseDown", "press MiniGame_Card#" + b + ".OnMouseDown");
+                    Play.f("press MiniGame_Card#" + Host.fPlace(cards[a]) + ".OnMouseDown", "press MiniGame_Card#" + Host.fPlace(cards[b]) + ".OnMouseDown");
         return Play.f("wait 2");
     }
 
@@ -77,7 +76,7 @@ public class ExtraTests
         Assert.True(LVL.gate.Dialogues[0]);
         Assert.Equal(1, LVL.gate.PackSelect);
         // the last story comes after the game's last level, which the map's play opens, and returns to the map
-        Play.f("press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
+        Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         for (int p = 0; p < 4; p++)
             for (int l = 0; l < 3; l++)
                 LVL.gate.LevelOpen[p, l] = true;
@@ -97,12 +96,17 @@ public class ExtraTests
         Play.f("press GUI_MainMenu.fPlay");
         LVL.gate.LevelOpen[0, 2] = true;
         fFinish(0, 2);
+        UnityEngine.Random.InitState(1);
         string screen = Play.f("press Trophies_GUI.fClose", "press Griddle_Button_Menu.fFinishToMap");
         Assert.StartsWith("== MiniGame ==", screen);
         Assert.Contains("RulesText: Turn two cards at a time", screen);
         Assert.Contains("Card #5: ?", screen);
+        // the cards are listed by their places on the table, where this deal put no pair on the first two
+        screen = Play.f("press MiniGame_MenuPause.fShowRules false", "press MiniGame_Card#0.OnMouseDown", "press MiniGame_Card#1.OnMouseDown");
+        Assert.Matches(@"Card #0: (\d)\nCard #1: (?!\1)\d\n", screen);
+        Play.f("wait 2");
         screen = fPairs();
-        Assert.Contains("Card #0: 0\nCard #1: 0\nCard #2: 1", screen);
+        Assert.DoesNotContain("Card #", screen);
         Assert.Contains("Trophy: Card player", screen);
         // trophies reached: first picture and card player
         Assert.Equal(2, TrophiesController.trophies[10].amount);
@@ -150,9 +154,15 @@ public class ExtraTests
         screen = Play.f("press Griddle_Button_Menu.fShowShop", "press Shop_ButtonEngine.fSwitch 2", "press Shop_ButtonEngine.fThankYouOk_Click");
         Assert.Contains("money 0 | lives 4/5 | hints 1 0 0", screen);
         Assert.Contains("TutorialText: A hint opens one cell", screen);
-        // its zoom slide switches the zoom buttons on
-        for (int i = 0; i < 9; i++)
-            screen = Play.f("press Tutorial_Controller.fNextSlide");
+        // its zoom slide switches the zoom buttons on: a slide with OK goes on by it, the others once their line is painted
+        Host.settle = 0.1f;
+        foreach (string step in new[] { "ok", " 2", " 3", "4 ", "5 ", "ok", "1 ", "8 ", "ok" })
+            if (step == "ok")
+                screen = Play.f("press Tutorial_Controller.fNextSlide");
+            else
+                foreach (string c in LevelTests.fCells(Griddle.paint, true).Except(LevelTests.fCells(Griddle.paint)))
+                    if (step[0] == ' ' ? c.EndsWith(step) : c.StartsWith(step))
+                        screen = Play.f("cell " + c);
         Assert.Contains("TutorialText: Zoom in", screen);
         Assert.DoesNotContain("the button is disabled", Play.f("press Griddle_Scaler.fZoom 0.5"));
     }
@@ -168,8 +178,15 @@ public class ExtraTests
             Assert.Contains("Money: 50000", screen);
             Assert.Contains("hints 10 10 10", screen);
             Assert.Contains("Pack0Stars: 9 /9", Play.f("key Keypad2"));
+            // F1 lists the keys as OnGUI labels
+            Assert.Contains("OnGUI: Numpad 1 - ", Play.f("key F1"));
+            Assert.DoesNotContain("OnGUI:", Play.f("key F1"));
             ShopTests.fLevel(0, 0);
             Assert.Contains("| solved", Play.f("key Keypad0"));
+            // on mobile OnGUI's C button opens the panel of cheat buttons
+            Play.fNewProfile("mobile");
+            Assert.Contains("OnGUI: [C] at 35 733", Play.f("press GUI_MainMenu.fPlay"));
+            Assert.Contains("money 50000", Play.f("mouse 0 down 35 733", "mouse 0 up", "press Cheats.fAddMoney"));
         }
         finally
         {
@@ -252,6 +269,7 @@ public class ExtraTests
         l.LevelOpen[2, 0] = l.LevelOpen[2, 2] = true;
         fFinish(2, 2);
         Assert.StartsWith("== MiniGame ==", Play.f("press Trophies_GUI.fClose", "press Griddle_Button_Menu.fNextLevel"));
+        Play.f("press MiniGame_MenuPause.fShowRules false");
         fPairs();
         Assert.Equal(new[] { false, true }, l.MiniGame);
         Assert.False(l.fMiniGameTime());
