@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -82,6 +83,7 @@ quit                               quit the game";
                         return "the button is disabled\n" + fScreen();
                     if (!fOnScreen(line.Trim().Substring(6).Trim()))
                         return "no button on the screen makes that call\n" + fScreen();
+                    fPointer(line.Trim().Substring(6).Trim());
                     // a button whose onClick makes several calls is named after them, joined by " + "
                     foreach (string call in line.Trim().Substring(6).Split('+'))
                     {
@@ -157,6 +159,33 @@ quit                               quit the game";
                     || c is MiniGame_Card && call == "MiniGame_Card#" + fPlace((MonoBehaviour)c) + ".OnMouseDown")
                     return true;
         return false;
+    }
+
+    /// <summary>
+    /// What the player's click does before the calls, as in Unity: a button named after its onClick gets the pointer
+    /// down and up on its object's handlers (GUI_ButtonState shows the pressed sprite and plays the click); a slider
+    /// or toggle takes the typed value.
+    /// </summary>
+    static void fPointer(string call)
+    {
+        foreach (GameObject r in roots)
+            foreach (Component c in r.GetComponentsInChildren<Component>())
+            {
+                if (c is Button && c.name == call && !call.EndsWith(".OnPointerDown") && !call.EndsWith(".OnPointerUp"))
+                {
+                    foreach (IPointerDownHandler h in c.GetComponentsInChildren<IPointerDownHandler>())
+                        if (((Component)h).gameObject == c.gameObject)
+                            h.OnPointerDown(new PointerEventData());
+                    foreach (IPointerUpHandler h in c.GetComponentsInChildren<IPointerUpHandler>())
+                        if (((Component)h).gameObject == c.gameObject)
+                            h.OnPointerUp(new PointerEventData());
+                    return;
+                }
+                if (c is Slider && call.StartsWith(c.name + " "))
+                    ((Slider)c).value = fFloat(call.Substring(c.name.Length));
+                if (c is Toggle && call.StartsWith(c.name + " "))
+                    ((Toggle)c).isOn = bool.Parse(call.Substring(c.name.Length).Trim());
+            }
     }
 
     /// <summary>

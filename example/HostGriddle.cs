@@ -332,7 +332,8 @@ public static partial class Host
     static GUI_ButtonState fZoom(Griddle_Scaler gs, float step, GameObject parent)
     {
         GUI_ButtonState b = fButton("Griddle_Scaler.fZoom " + step, parent);
-        Griddle_Scaler_Pointer p = b.gameObject.AddComponent<Griddle_Scaler_Pointer>();
+        // the step's own pointer handler, which zooms on release, on a child the press does not reach
+        Griddle_Scaler_Pointer p = fAdd<Griddle_Scaler_Pointer>("Hold", b.gameObject);
         p.GS = gs;
         p.speed = step;
         p.speedMove = step * 2f;

@@ -211,7 +211,8 @@ public static partial class Host
         for (int i = 0; i < sc.SB.Length; i++)
         {
             GUI_ButtonState b = fButton("Shop_ButtonEngine.fSwitch " + i, shop);
-            Shop_Button sb = sc.SB[i] = b.gameObject.AddComponent<Shop_Button>();
+            // the item's own pointer handler, which makes the same call on release, on a child the press does not reach
+            Shop_Button sb = sc.SB[i] = fAdd<Shop_Button>("Item", b.gameObject);
             sb.buttonImage = b.buttonImage;
             sb.item = (Item)i;
             sb.CG = b.gameObject.AddComponent<CanvasGroup>();

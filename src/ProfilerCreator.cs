@@ -83,8 +83,8 @@ public class ProfilerCreator : ProfilerData
     private static void fCreateSettings(XmlNode player)
     {
         XmlElement settings = playerDoc.CreateElement(settings_NodeName);
-        settings.SetAttribute(settings_Sound_AttributeName, "0.5");
-        settings.SetAttribute(settings_Music_AttributeName, "0.5");
+        settings.SetAttribute(settings_Sound_AttributeName, 0.5f + string.Empty);
+        settings.SetAttribute(settings_Music_AttributeName, 0.5f + string.Empty);
         settings.SetAttribute(settings_Screen_AttributeName, Status.isMobile ? "TRUE" : "FALSE");
         settings.SetAttribute(settings_Cursor_AttributeName, Status.isMobile ? "FALSE" : "TRUE");
         player.AppendChild(settings);

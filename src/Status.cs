@@ -38,8 +38,8 @@ public static class Status {
         // The build ships play.url beside its data folder or inside it, where Undestroy looks.
         loadUrl = System.IO.File.Exists(Application.dataPath + "/../play.url") || System.IO.File.Exists(Application.dataPath + "/play.url");
         language = fGetLanguage(Application.systemLanguage);
-        // A language whose strings do not ship falls back to English.
-        if (Resources.Load("Localization/" + language + "/strings") == null)
+        // A language whose strings are neither built in nor beside the data (where Localizator looks first) falls back to English.
+        if (Resources.Load("Localization/" + language + "/strings") == null && !System.IO.File.Exists(Application.dataPath + "/../Resources/Localization/" + language + "/strings.xml"))
             language = "en";
     }
 

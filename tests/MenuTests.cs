@@ -45,7 +45,10 @@ public class MenuTests
     {
         Play.fNewProfile();
         Assert.NotNull(Player.cursor);
-        Play.f("press GUI_Option.fOptions", "press GUI_Option.fMusicSlider 0.2", "press GUI_Option.fSoundSlider 0.7", "press GUI_Option.fCursor false", "press GUI_Option.fFullScreen");
+        string screen = Play.f("press GUI_Option.fOptions", "press GUI_Option.fMusicSlider 0.2", "press GUI_Option.fSoundSlider 0.7", "press GUI_Option.fCursor false", "press GUI_Option.fFullScreen");
+        // the moved controls show what was set
+        Assert.Contains("GUI_Option.fMusicSlider: 0.2", screen);
+        Assert.Contains("GUI_Option.fCursor: off", screen);
         Assert.Equal(0.2f, Audio_MainMusick.gate.MainTeme.volume);
         Assert.Null(Player.cursor);
         Assert.True(Screen.fullScreen);

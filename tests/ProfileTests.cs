@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using UnityEngine;
@@ -103,6 +104,20 @@ public class ProfileTests
         Assert.Equal(9, TrophiesController.trophies[3].amount);
         Assert.Equal(0.25f, Options.MusicVolume);
         Assert.Equal(0.75f, Options.SoundVolume);
+    }
+
+    [Fact]
+    public void ProfileCreatedUnderACommaCultureReadsBack()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Contains("Welcome: Hello, Ann!", Play.fNewProfile("premium", "Ann"));
+            Assert.Equal(0.5f, Options.MusicVolume);
+            Assert.Equal(0.5f, Options.SoundVolume);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

@@ -23,7 +23,8 @@ public class SystemTests
         Assert.NotNull(inspector);
         Assert.NotSame(inspector, click);
 
-        Play.f("press GUI_Option.fOptions", "press GUI_Option.fSoundSlider 0.3", "press GUI_Option.fMusicSlider 0.2", "press GUI_Option.fOK", "press GUI_Profiler.fEditProfile true");
+        // the click of the OK button, played by its pointer down
+        Play.f("press GUI_Option.fOptions", "press GUI_Option.fSoundSlider 0.3", "press GUI_Option.fMusicSlider 0.2", "press GUI_Option.fOK");
         AudioSource played = Array.Find(am.sourcesUse, a => a.clip == click);
         Assert.Equal(0.3f, played.volume);
         AudioSource music = Audio_MainMusick.gate.MainTeme;
@@ -114,6 +115,13 @@ public class SystemTests
         Player.resourceTexts["Localization/de/strings"] = "<Workbook><Row><Cell><Data>title_txt_hello_profile</Data></Cell><Cell><Data>Hallo, %s!</Data></Cell></Row></Workbook>";
         try { Assert.Contains("Welcome: Hallo, Ann!", Play.fStart("premium", false)); }
         finally { CultureInfo.CurrentUICulture = ui; Player.resourceTexts.Remove("Localization/de/strings"); }
+
+        // a Russian system takes the Russian strings beside the data, where none are built in
+        Directory.CreateDirectory(Play.folder + "/Resources/Localization/ru");
+        File.WriteAllText(Play.folder + "/Resources/Localization/ru/strings.xml", "<Workbook><Row><Cell><Data>title_txt_hello_profile</Data></Cell><Cell><Data>Privet, %s!</Data></Cell></Row></Workbook>");
+        CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
+        try { Assert.Contains("Welcome: Privet, Ann!", Play.fStart("premium", false)); }
+        finally { CultureInfo.CurrentUICulture = ui; }
     }
 
     [Fact]
