@@ -192,8 +192,8 @@ public static partial class Host
         Griddle_Scaler gs = root.AddComponent<Griddle_Scaler>();
         gs.GSD = gsd;
         gs.GM = gm;
-        gs.zoomPhus = fZoom(gs, 0.5f, ui);
-        gs.zoomMinus = fZoom(gs, -0.5f, ui);
+        gs.zoomPhus = fZoom(gs, 0, 0.5f, ui);
+        gs.zoomMinus = fZoom(gs, 1, -0.5f, ui);
         Griddle_ZoomerNumberDesk zd = root.AddComponent<Griddle_ZoomerNumberDesk>();
         zd.time = 0.3f;
         zd.left = left.transform;
@@ -329,11 +329,10 @@ public static partial class Host
         tt.G_SM = gcc.G_SM = sm;
     }
 
-    static GUI_ButtonState fZoom(Griddle_Scaler gs, float step, GameObject parent)
+    static GUI_ButtonState fZoom(Griddle_Scaler gs, int i, float step, GameObject parent)
     {
-        GUI_ButtonState b = fButton("Griddle_Scaler.fZoom " + step, parent);
-        // the step's own pointer handler, which zooms on release, on a child the press does not reach
-        Griddle_Scaler_Pointer p = fAdd<Griddle_Scaler_Pointer>("Hold", b.gameObject);
+        GUI_ButtonState b = fButton("Griddle_Scaler_Pointer#" + i + ".OnPointerUp", parent);
+        Griddle_Scaler_Pointer p = b.gameObject.AddComponent<Griddle_Scaler_Pointer>();
         p.GS = gs;
         p.speed = step;
         p.speedMove = step * 2f;

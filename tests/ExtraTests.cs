@@ -143,7 +143,7 @@ public class ExtraTests
         screen = Play.f("press Tutorial_Controller.fTutorialStart", "press Tutorial_Controller.fNextSlide", "press Tutorial_Controller.fNextSlide");
         Assert.Contains("TutorialText: Tap the marked cells to paint them.", screen);
         // the board does not zoom during the tutorial
-        Assert.DoesNotContain("Griddle_Scaler.fZoom", Play.f("scroll 1"));
+        Assert.DoesNotContain("Griddle_Scaler_Pointer", Play.f("scroll 1"));
         // the second level's tutorial gives a hint from the shop for free
         Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Button_Menu.fShowToMapWindow true", "press Griddle_Button_Menu.fToMap");
         // the board zooms again once the tutorial's level is left
@@ -164,7 +164,7 @@ public class ExtraTests
                     if (step[0] == ' ' ? c.EndsWith(step) : c.StartsWith(step))
                         screen = Play.f("cell " + c);
         Assert.Contains("TutorialText: Zoom in", screen);
-        Assert.DoesNotContain("the button is disabled", Play.f("press Griddle_Scaler.fZoom 0.5"));
+        Assert.DoesNotContain("the button is disabled", Play.f("press Griddle_Scaler_Pointer#0.OnPointerUp"));
     }
 
     [Fact]

@@ -159,7 +159,11 @@ public class SystemTests
         // the clue panels' buttons show once a panel is past the screen's edge
         Assert.DoesNotContain("Griddle_ZoomerNumberButton", screen);
         Transform board = SystemFind.fFind<Griddle_ScreenData>().board;
-        Play.f("press Griddle_Scaler.fZoom 0.5", "press Griddle_Scaler.fZoom 0.5", "press Griddle_Scaler.fZoom 0.5", "press Griddle_Scaler.fZoom 0.5");
+        // the zoom buttons take the press but do nothing while the level menu pauses the game
+        Assert.DoesNotContain("no button", Play.f("press Griddle_Button_Menu.fShowMenu true", "press Griddle_Scaler_Pointer#0.OnPointerUp"));
+        Assert.Equal(1f, board.localScale.x);
+        Play.f("press Griddle_Button_Menu.fShowMenu false");
+        Play.f("press Griddle_Scaler_Pointer#0.OnPointerUp", "press Griddle_Scaler_Pointer#0.OnPointerUp", "press Griddle_Scaler_Pointer#0.OnPointerUp", "press Griddle_Scaler_Pointer#0.OnPointerUp");
         Assert.Equal(3f, board.localScale.x);
 
         // the top clue panel slides into view while its button is held, with the board's border behind it
@@ -173,7 +177,7 @@ public class SystemTests
         Assert.Equal(Vector3.zero, desk.up.localPosition);
         Assert.False(Griddle.gate.isNumberBoard);
         Assert.Equal(1, border.sortingOrder);
-        Play.f("press Griddle_Scaler.fZoom -0.5");
+        Play.f("press Griddle_Scaler_Pointer#1.OnPointerUp");
         Assert.Equal(2.5f, board.localScale.x);
 
         // a drag pans the zoomed board, within bounds that narrow as it zooms out
@@ -182,9 +186,9 @@ public class SystemTests
         Input.mousePosition = new Vector3(1000f, 300f, 0f);
         Play.f("wait 0.1", "mouse 0 up");
         Assert.Equal(3.75f, board.localPosition.x, 3);
-        Play.f("press Griddle_Scaler.fZoom -0.5", "press Griddle_Scaler.fZoom -0.5");
+        Play.f("press Griddle_Scaler_Pointer#1.OnPointerUp", "press Griddle_Scaler_Pointer#1.OnPointerUp");
         Assert.Equal(1.25f, board.localPosition.x, 3);
-        Play.f("press Griddle_Scaler.fZoom -0.5");
+        Play.f("press Griddle_Scaler_Pointer#1.OnPointerUp");
         Assert.Equal(1f, board.localScale.x);
         Assert.Equal(0f, board.localPosition.x);
     }
