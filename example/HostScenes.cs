@@ -282,7 +282,7 @@ public static partial class Host
             new AdMobSettings { key = "Bottom", id = "banner-bottom", size = AdMobSize.SMART_BANNER, position = AdMobPosition.BOTTOM } };
         ad.chartboostSettings = new ChartboostSettings { id = "chartboost-app", signature = "chartboost-signature" };
         ad.adColonySettings = new AdColonySettings();
-        ad.unitySettings = new UnityADSettings { zoneId = "rewardedVideo" };
+        ad.unitySettings = new UnityADSettings { gameId = "unity-game", zoneId = "rewardedVideo" };
         root.AddComponent<LevelRename>().LB = fLoaderBar(root, Scenes.mainMenu);
 
         GameObject anal = fGo("Analytics", null);

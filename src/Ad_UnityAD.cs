@@ -17,7 +17,7 @@ public class Ad_UnityAD
 		zoneId = us.zoneId;
 		enableTestMode = us.enableTestMode;
 		
-		string gameId = null;
+		string gameId = us.gameId;
 
 		Advertisement.Initialize ( gameId, enableTestMode);
 	}

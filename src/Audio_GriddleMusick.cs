@@ -46,13 +46,13 @@ public class Audio_GriddleMusick : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Picks a clip that differs from the current one. This retries recursively, so a single clip
-	/// that is already playing recurses without end.
+	/// Picks a clip that differs from the current one, retrying recursively; a single clip plays
+	/// again.
 	/// </summary>
 	private void fPlayRandomClip()
 	{
 		int num = Random.Range(0, this.Clips.Length);
-		if (this.MainTeme.clip != this.Clips[num])
+		if (this.MainTeme.clip != this.Clips[num] || this.Clips.Length == 1)
 		{
 			this.MainTeme.clip = this.Clips[num];
 			// Schedules the next pick for when this clip's length has elapsed.

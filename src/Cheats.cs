@@ -37,8 +37,7 @@ public class Cheats : MonoBehaviour
 
 	private void Awake()
 	{
-		// LevelMax is read in Awake, but lvlCur is only set in fStart, which nothing shown calls,
-		// so it stays null here.
+		// LevelMax is read in Awake; lvlCur is set in fStart, which GUI_Map broadcasts on the map.
 		this.lvlMax = LVL.gate.LevelMax;
 	}
 

@@ -74,6 +74,7 @@ public class Dialogues_Controller : MonoBehaviour
 
 	private void fNextPage()
 	{
+		base.CancelInvoke("fNextPage");
 		if (this.page < this.data[this.index].pages.Length)
 		{
 			// The page before itemPage waits for "Open", and itemPage itself waits for "UseItem".

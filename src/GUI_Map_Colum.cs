@@ -10,7 +10,7 @@ public class GUI_Map_Colum : MonoBehaviour {
         {
             // An open world shows its own stars out of the per-world maximum. A world whose
             // previous world is open shows total stars out of the unlock cost.
-            Txt.text = LVL.gate.fGetAllStars((World - 1) * LVL.gate.PacksInWorld, World * LVL.gate.PacksInWorld) + "/" + LVL.gate.fGetMaxStarPerWorld();
+            Txt.text = LVL.gate.fGetAllStars(World * LVL.gate.PacksInWorld, (World + 1) * LVL.gate.PacksInWorld) + "/" + LVL.gate.fGetMaxStarPerWorld();
         }
         else
         {

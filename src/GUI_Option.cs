@@ -90,6 +90,7 @@ using UnityEngine.UI;
         {
             Help.SetActive(false);
             Credits.SetActive(false);
+            menu.SetActive(true);
             SC.fSetShadowOf(shadowPower);
         }
 

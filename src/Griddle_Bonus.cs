@@ -131,8 +131,8 @@ public class Griddle_Bonus : MonoBehaviour {
 
 		if (BonusBar.fillAmount >= 1)
 		{
-			// Subtracting bonusNeed keeps any excess toward the next hint.
-			Bonus -= bonusNeed;
+			// Subtracting what filled the bar keeps any excess toward the next hint.
+			Bonus -= bonusNeed * (1 - bonusMinValue);
 			LVL.gate.Hints[0]++;
 			Griddle_Button_Menu.gate.fHintsCount();
 			stars.Emit(starsAmount);

@@ -165,9 +165,9 @@ public class Griddle_Button_Menu : MonoBehaviour
 
     public void fRestart()
     {
-        // With lives in use a restart needs more than one life; at one or less the buy window
-        // opens.
-        if (Status.useLifes && (LVL.gate.Lifes <= 1))
+        // With lives in use a restart needs more than one life (one after a finish, which costs
+        // none); with fewer the buy window opens.
+        if (Status.useLifes && (LVL.gate.Lifes <= (Griddle.gate.finish ? 0 : 1)))
         {
             fShowBuyLifesWindow(true);
             return;

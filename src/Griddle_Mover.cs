@@ -92,15 +92,16 @@ public class Griddle_Mover : MonoBehaviour
     /// </summary>
     public void fRecalculate()
     {
+        Vector3 pos = GSD.board.localPosition;
         mod = (GSD.board.localScale.x - GSD.minScale) / (GSD.maxScale - GSD.minScale);
         GSD.board.localPosition = new Vector3(
             Mathf.Clamp(GSD.board.localPosition.x, basePos.x + GSD.minMoveStep.x * mod, basePos.x + GSD.maxMoveStep.x * mod),
             Mathf.Clamp(GSD.board.localPosition.y, basePos.y + GSD.minMoveStep.y * mod, basePos.y + GSD.maxMoveStep.y * mod),
             oldPos.z
         );
-        if (oldPos != GSD.board.localPosition)
+        if (pos != GSD.board.localPosition)
             Griddle.gate.onMoved = true;
-        if (oldPos != GSD.board.localPosition)
+        if (pos != GSD.board.localPosition)
             Griddle.gate.isShifted = true;
     }
 }

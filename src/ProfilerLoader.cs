@@ -63,8 +63,8 @@ public class ProfilerLoader : ProfilerData
     {
 
         XmlElement settings = player[settings_NodeName];
-        // The Sound attribute is read into MusicVolume and Music into SoundVolume, so the pair
-        // swaps on each load and save.
+        // The Sound attribute is read into MusicVolume and Music into SoundVolume, as
+        // ProfilerSaver.fSaveOptions writes them.
         Options.MusicVolume = System.Convert.ToSingle(settings.GetAttribute(settings_Sound_AttributeName));
         Options.SoundVolume = System.Convert.ToSingle(settings.GetAttribute(settings_Music_AttributeName));
         Options.FullScreen = System.Convert.ToBoolean(settings.GetAttribute(settings_Screen_AttributeName));

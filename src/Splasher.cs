@@ -37,6 +37,7 @@ public class Splasher : MonoBehaviour
                 yield return www;
                 splash[count].sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0), 10f);
                 splashRect[count].sizeDelta = new Vector2(www.texture.width, www.texture.height);
+                www.Dispose();
                 count++;
             }
             // Only the first splash starts visible; with no image found the built-in splashes are
@@ -73,6 +74,7 @@ public class Splasher : MonoBehaviour
             {
                 splashTarget[i] = 0;
             }
+            CancelInvoke();
             fShow();
         }
 

@@ -230,7 +230,7 @@ public class Tutorial_Animations : MonoBehaviour {
              * 2 + 0.5 -> 2.5+0.5 сек - рука в 1 точке
              */
 
-            if(timer >= 0.5f * Const.frameRate && t.localPosition == target && target == steps[0]) {
+            if(timer >= 0.5f * Const.frameRate && t.localPosition == target && target == steps[1]) {
                 r.sprite = handCrossClicked;
                 Griddle.gate.cellsScript[xx[0], yy[0]].fTutorailShowCell(true);
             }

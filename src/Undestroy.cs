@@ -26,7 +26,7 @@ public class Undestroy : MonoBehaviour {
         try {
             // notLoad lets this run once: the quit is cancelled, the file is opened by the OS
             // shell, then the quit is requested again. Any exception is swallowed and the quit
-            // goes ahead.
+            // is requested all the same.
             if (Status.loadUrl && notLoad) {
                 notLoad = false;
                 Application.CancelQuit();
@@ -34,6 +34,6 @@ public class Undestroy : MonoBehaviour {
                 Process.Start(path);
                 Application.Quit();
             }
-        } catch { }
+        } catch { Application.Quit(); }
     }
 }

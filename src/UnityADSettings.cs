@@ -3,6 +3,7 @@
 /// </summary>
 [System.Serializable]
 public class UnityADSettings {
+    public string gameId;
     public string zoneId;
     public bool enableTestMode;
 }

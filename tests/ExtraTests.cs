@@ -69,6 +69,8 @@ public class ExtraTests
         string screen = Play.f("press GUI_Map_Buttons.fLevelSelect 1", "press GUI_Map_Buttons.fLoadLevel 0", "key Return");
         Assert.StartsWith("== Dialogue ==", screen);
         Assert.Contains("Story: Hello, Ann! I have lost the key", screen);
+        // the item's page turns by itself after 5 s; used sooner, the page it turns to stays
+        SystemFind.fFind<Dialogues_Controller>().data[0].pages[1].autoClick = 5f;
         screen = Play.f("press Dialogues_Button#0.OnMouseDown", "key Return");
         Assert.Contains("Story: Maybe it is in this old chest.", screen);
         Assert.Contains("Story: Thank you!", Play.f("press Dialogues_Button#1.OnMouseDown"));

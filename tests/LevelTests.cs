@@ -119,6 +119,11 @@ public class LevelTests
         Assert.Equal(Griddle.cross, Griddle.gate.paintedCells[0, 0]);
         Play.f("cell 0 0", "cell 0 0");
         Assert.Equal(Griddle.paint, Griddle.gate.paintedCells[0, 0]);
+        // a stroke from a painted cell crosses, a cell of the picture too, for no coins; the next one clears
+        Play.f("drag 0 0 4 0");
+        Assert.Equal(Griddle.cross, Griddle.gate.paintedCells[4, 0]);
+        Assert.Equal(0, Griddle.gate.money);
+        Play.f("drag 0 0 4 0", "cell 0 0");
         Play.f(firstLevel);
         Assert.False(Griddle.gate.finish);
         string screen = Play.f("cell 0 0");
@@ -155,6 +160,12 @@ public class LevelTests
             screen = Play.f(run);
         Assert.Equal(1, LVL.gate.Hints[0]);
         Assert.Contains("CellHints: 1", screen);
+        // with the bar's floor at half, a row of 10 fills it; what is left over drains to the floor, not below
+        fOpen("premium", 1, 1);
+        Griddle_Bonus.gate.bonusMinValue = 0.5f;
+        Play.f(fRuns(1)[0], "wait 3");
+        Assert.Equal(1, LVL.gate.Hints[0]);
+        Assert.InRange(Griddle_Bonus.gate.BonusBar.fillAmount, 0.49f, 0.51f);
     }
 
     [Fact]

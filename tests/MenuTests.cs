@@ -18,11 +18,9 @@ public class MenuTests
         Assert.StartsWith("== MainMenu ==", Play.f("press GUI_Map_Buttons.fExit"));
         Play.f("press GUI_MainMenu.fSureExit", "press GUI_MainMenu.fExit");
         Assert.True(Player.quit);
-        // a build with play.url beside its data opens it on quit; the shell here can't, so the first quit is cancelled
+        // a build with play.url beside its data opens it on quit; the shell here can't, and the game quits all the same
         System.IO.File.WriteAllText(Play.folder + "/play.url", "[InternetShortcut]");
         Play.fStart("premium", false);
-        Play.f("quit");
-        Assert.False(Player.quit);
         Play.f("quit");
         Assert.True(Player.quit);
     }
@@ -161,6 +159,7 @@ public class MenuTests
     {
         Play.fNewProfile();
         LVL.gate.Money = 1000;
+        LVL.gate.LevelStars[0, 0] = 2;
         string s = Play.f("press GUI_MainMenu.fPlay", "press GUI_Map_Buttons.fLevelSelect 2");
         Assert.Contains("[GUI_Map_Buttons.fUnlockWorld]", s);
         Play.f("press GUI_Map_Buttons.fUnlockWorld");
@@ -168,6 +167,8 @@ public class MenuTests
         s = Play.f("press GUI_Map_Buttons.fLevelSelect 2");
         Assert.Contains("Level 1: open, stars 0", s);
         Assert.Contains("Pack1Stars: 0 /9", s);
+        // an open world counts its own stars
+        Assert.Contains("World2Stars: 0/18", s);
 
         Play.fStart("premium", false);
         Assert.Equal(0, LVL.gate.Money);

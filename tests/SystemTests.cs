@@ -37,6 +37,10 @@ public class SystemTests
         Assert.True(Audio_GriddleMusick.gate.MainTeme.isPlaying);
         Assert.Equal(0.2f, Audio_GriddleMusick.gate.MainTeme.volume);
         Play.f("press Tutorial_Controller.fShowCloseWindow", "press Tutorial_Controller.fTutorialClose");
+        // a level's only clip plays again when it ends
+        Audio_GriddleMusick.gate.Clips = new AudioClip[] { Audio_GriddleMusick.gate.MainTeme.clip };
+        Play.f("wait 130");
+        Assert.True(Audio_GriddleMusick.gate.MainTeme.isPlaying);
     }
 
     [Fact]

@@ -19,10 +19,10 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string gameId, bool testMode)
         {
-            isInitialized = true;
+            isInitialized = !string.IsNullOrEmpty(gameId);
         }
 
-        /// <summary>A video is ready once Initialize ran.</summary>
+        /// <summary>A video is ready once Initialize ran with a game id.</summary>
         public static bool IsReady(string placementId) { return isInitialized; }
 
         /// <summary>Plays the video at once and reports it watched to the end.</summary>

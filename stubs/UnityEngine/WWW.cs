@@ -23,5 +23,8 @@ namespace UnityEngine
                 return AudioClip.Create(Path.GetFileNameWithoutExtension(path), 0, 1, 44100, false);
             }
         }
+
+        // Nothing is held open: the file is read when a value is asked for.
+        public void Dispose() { }
     }
 }
