@@ -29,10 +29,9 @@ public class Ad_AdMob
 
         // Views are built only for entries present now, so every banner must be added before this
         // call.
-        Dictionary<string, AdMob>.ValueCollection valueColl = banners.Values;
-        foreach (AdMob key in valueColl)
+        foreach (AdMob adMob in banners.Values)
         {
-            key.banner = new BannerView(key.id, key.adSize, key.adPosition);
+            adMob.banner = new BannerView(adMob.id, adMob.adSize, adMob.adPosition);
         }
 
 		// One request is shared by all banners and reused by later fRequest calls.
@@ -45,12 +44,11 @@ public class Ad_AdMob
 	/// Has no mobile check and expects fCreate to have built every banner first.
 	/// </summary>
 	public static void fRequest () {
-        Dictionary<string, AdMob>.ValueCollection valueColl = banners.Values;
-        foreach (AdMob key in valueColl)
+        foreach (AdMob adMob in banners.Values)
         {
-            key.banner.LoadAd(request);
+            adMob.banner.LoadAd(request);
             // Banners load hidden and appear only through fShow.
-            key.banner.Hide();
+            adMob.banner.Hide();
         }
 	}
 

@@ -17,9 +17,7 @@ public class Ad_UnityAD
 		zoneId = us.zoneId;
 		enableTestMode = us.enableTestMode;
 		
-		string gameId = us.gameId;
-
-		Advertisement.Initialize ( gameId, enableTestMode);
+		Advertisement.Initialize ( us.gameId, enableTestMode);
 	}
 	
 	public bool fShowVideo(){

@@ -72,7 +72,7 @@ public class AudioManager : MonoBehaviour
 		// Uses the first source that is idle or already holds this clip. Replaying a clip restarts
 		// it on its source, and if all sources are busy with other clips the sound is dropped.
 		for ( int i=0; i<sourcesUse.Length; i++){
-			if ( sourcesUse[i].clip != clip && sourcesUse[i].isPlaying == true ){
+			if ( sourcesUse[i].clip != clip && sourcesUse[i].isPlaying ){
 				continue;
             }
 				

@@ -19,7 +19,7 @@ public class Audio_GriddleMusick : MonoBehaviour
 		Audio_GriddleMusick.gate = this;
 		if (this.fLevelValid())
 		{
-			Object.DontDestroyOnLoad(base.transform.gameObject);
+			Object.DontDestroyOnLoad(base.gameObject);
 		}
 	}
 
@@ -51,10 +51,10 @@ public class Audio_GriddleMusick : MonoBehaviour
 	/// </summary>
 	private void fPlayRandomClip()
 	{
-		int num = Random.Range(0, this.Clips.Length);
-		if (this.MainTeme.clip != this.Clips[num] || this.Clips.Length == 1)
+		int index = Random.Range(0, this.Clips.Length);
+		if (this.MainTeme.clip != this.Clips[index] || this.Clips.Length == 1)
 		{
-			this.MainTeme.clip = this.Clips[num];
+			this.MainTeme.clip = this.Clips[index];
 			// Schedules the next pick for when this clip's length has elapsed.
 			base.Invoke("fPlayRandomClip", this.MainTeme.clip.length);
 			this.MainTeme.Play();
@@ -67,7 +67,7 @@ public class Audio_GriddleMusick : MonoBehaviour
 
 	private void OnApplicationFocus(bool focus)
 	{
-		this.MainTeme.volume = ((!focus) ? 0f : Options.MusicVolume);
+		this.MainTeme.volume = focus ? Options.MusicVolume : 0f;
 		this.mute = !focus;
 	}
 
@@ -82,11 +82,11 @@ public class Audio_GriddleMusick : MonoBehaviour
 
 	private void OnEnable()
 	{
-		UnityEngine.SceneManagement.SceneManager.sceneLoaded += new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded += this.OnLevelFinishedLoading;
 	}
 
 	private void OnDisable()
 	{
-		UnityEngine.SceneManagement.SceneManager.sceneLoaded -= new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded -= this.OnLevelFinishedLoading;
 	}
 }

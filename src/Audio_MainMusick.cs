@@ -51,7 +51,7 @@ public class Audio_MainMusick : MonoBehaviour
 
 	private void OnApplicationFocus(bool focus)
 	{
-		this.MainTeme.volume = ((!focus) ? 0f : Options.MusicVolume);
+		this.MainTeme.volume = focus ? Options.MusicVolume : 0f;
 		this.mute = !focus;
 	}
 
@@ -67,11 +67,11 @@ public class Audio_MainMusick : MonoBehaviour
 
 	private void OnEnable()
 	{
-		UnityEngine.SceneManagement.SceneManager.sceneLoaded += new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded += this.OnLevelFinishedLoading;
 	}
 
 	private void OnDisable()
 	{
-		UnityEngine.SceneManagement.SceneManager.sceneLoaded -= new UnityEngine.Events.UnityAction<Scene, LoadSceneMode>(this.OnLevelFinishedLoading);
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded -= this.OnLevelFinishedLoading;
 	}
 }

@@ -105,8 +105,8 @@ public class Cheats : MonoBehaviour
 
 	public void fAddMoney()
 	{
-		LVL.gate.Money += 50000;
-		TrophiesController.fAddMoney(50000);
+		LVL.gate.Money += ADD_MONEY;
+		TrophiesController.fAddMoney(ADD_MONEY);
 		ProfilerSaver.fSaveShop();
 		ProfilerSaver.fSaveTrophies();
 		ProfilerSaver.fSaveFile();
@@ -182,10 +182,8 @@ public class Cheats : MonoBehaviour
 
 	public void fAddTrophies()
 	{
-		Trophie[] array = TrophiesController.trophies;
-		for (int i = 0; i < array.Length; i++)
+		foreach (Trophie trophie in TrophiesController.trophies)
 		{
-			Trophie trophie = array[i];
 			trophie.amount = trophie.amountToGet;
 		}
 		ProfilerSaver.fSaveTrophies();
@@ -247,7 +245,7 @@ public class Cheats : MonoBehaviour
 			for (this.i = 0; this.i < this.txt.Length; this.i++)
 			{
 				// Each help line sits 20 pixels below the previous one, starting at y=20.
-				GUI.Label(new Rect(20f, (float)(20 + this.i * 20), 800f, 50f), "<color=#ff0000>" + this.txt[this.i] + "</color>");
+				GUI.Label(new Rect(20f, 20 + this.i * 20, 800f, 50f), "<color=#ff0000>" + this.txt[this.i] + "</color>");
 			}
 		}
 		if (Status.isMobile && GUI.Button(new Rect(10f, 10f, 50f, 50f), "C"))

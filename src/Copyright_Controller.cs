@@ -7,24 +7,20 @@ public class Copyright_Controller : MonoBehaviour
 
 	private void Start()
 	{
-		string platform;
-		if ((platform = Status.platform) != null)
+		if (Status.platform == "windows_mpc_premium")
 		{
-			if (platform == "windows_mpc_premium")
-			{
-				this.copyrightText.text = Localizator.fGetText("copyrights_txt_mpc");
-				return;
-			}
-			if (platform == "windows_fgp_premium")
-			{
-				this.copyrightText.text = Localizator.fGetText("copyrights_txt_fgp");
-				return;
-			}
-			if (platform == "windows_mrg_premium")
-			{
-				this.copyrightText.text = Localizator.fGetText("copyrights_txt_mrg");
-				return;
-			}
+			this.copyrightText.text = Localizator.fGetText("copyrights_txt_mpc");
+			return;
+		}
+		if (Status.platform == "windows_fgp_premium")
+		{
+			this.copyrightText.text = Localizator.fGetText("copyrights_txt_fgp");
+			return;
+		}
+		if (Status.platform == "windows_mrg_premium")
+		{
+			this.copyrightText.text = Localizator.fGetText("copyrights_txt_mrg");
+			return;
 		}
 		this.copyrightText.enabled = false;
 	}

@@ -120,19 +120,15 @@ public class Dialogues_Controller : MonoBehaviour
 
 	public void fClick(string signature)
 	{
-		string text;
-		if ((text = signature) != null)
+		if (signature == "Open")
 		{
-			if (text == "Open")
-			{
-				this.fOpen();
-				return;
-			}
-			if (text == "UseItem")
-			{
-				this.fUseItem();
-				return;
-			}
+			this.fOpen();
+			return;
+		}
+		if (signature == "UseItem")
+		{
+			this.fUseItem();
+			return;
 		}
 	}
 

@@ -14,29 +14,25 @@ public class GUI_ButtonState_Localizator : MonoBehaviour
 
 	private void Start()
 	{
-		string language;
-		if ((language = Status.language) != null)
+		if (Status.language == "de")
 		{
-			if (language == "de")
-			{
-				this.fSetSprite(0);
-				return;
-			}
-			if (language == "en")
-			{
-				this.fSetSprite(1);
-				return;
-			}
-			if (language == "fr")
-			{
-				this.fSetSprite(2);
-				return;
-			}
-			if (language == "ru")
-			{
-				this.fSetSprite(3);
-				return;
-			}
+			this.fSetSprite(0);
+			return;
+		}
+		if (Status.language == "en")
+		{
+			this.fSetSprite(1);
+			return;
+		}
+		if (Status.language == "fr")
+		{
+			this.fSetSprite(2);
+			return;
+		}
+		if (Status.language == "ru")
+		{
+			this.fSetSprite(3);
+			return;
 		}
 	}
 

@@ -46,11 +46,9 @@ public class GUI_MainMenu : MonoBehaviour
 
 	public void fPlay()
 	{
-		int num = ProfilerLevelProgress.fLoadLastScene();
-		int num2 = num;
 		// A saved last-scene value of 1 resumes into the mini-game, and any other value goes to
 		// the map.
-		if (num2 == 1)
+		if (ProfilerLevelProgress.fLoadLastScene() == 1)
 		{
 			this.loader.fLoadLevel(Scenes.miniGame);
 			return;

@@ -25,7 +25,7 @@ public class GUI_Map_Buttons : MonoBehaviour {
             // A world counts as open if there are enough stars, or if its first pack is already
             // unlocked. For example, with 4 packs per world, pack 6 is in world 1 and its first
             // pack is pack 4.
-            if (LVL.gate.fGetAllStars() >= LVL.gate.WorldCost[(int)pack / LVL.gate.PacksInWorld] || LVL.gate.LevelOpen[(pack / LVL.gate.PacksInWorld) * LVL.gate.PacksInWorld, 0])
+            if (LVL.gate.fGetAllStars() >= LVL.gate.WorldCost[pack / LVL.gate.PacksInWorld] || LVL.gate.LevelOpen[(pack / LVL.gate.PacksInWorld) * LVL.gate.PacksInWorld, 0])
             {
                 if (LVL.gate.LevelOpen[pack, 0])
                 {
@@ -42,7 +42,7 @@ public class GUI_Map_Buttons : MonoBehaviour {
             {
                 if (!Status.isMobile)
                 {
-                    OW.worldClicked = (int)pack / LVL.gate.PacksInWorld;
+                    OW.worldClicked = pack / LVL.gate.PacksInWorld;
                     GMD.LockWorld.SetActive(true);
                 }
                 else
@@ -139,13 +139,13 @@ public class GUI_Map_Buttons : MonoBehaviour {
     public void fPlay()     //запуск выбора уровня (самого первого открытого)
     {       
         if (GMD.Options.activeInHierarchy) return;
-        int[] key = LVL.gate.fGetLevelMax();
+        int[] levelMax = LVL.gate.fGetLevelMax();
         // fGetLevelMax can point past the last pack once everything is done; it is clamped to the
         // final level.
-        if (key[0] < LVL.gate.PackCount)
+        if (levelMax[0] < LVL.gate.PackCount)
         {
-            LVL.gate.PackSelect = key[0];
-            LVL.gate.LevelSelect = key[1]; 
+            LVL.gate.PackSelect = levelMax[0];
+            LVL.gate.LevelSelect = levelMax[1]; 
             LVL.gate.fSetLevelWay(LVL.gate.LevelSelect);
         }
         else

@@ -29,7 +29,7 @@ public class GUI_Map_Level : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 // The preview path is the world number plus the level index within the world. For
                 // example, with 4 packs per world and 10 levels per pack, pack 5 level 2 is
                 // Pack_1/Level_12.
-                prewiew.sprite = Resources.Load("LevelsPreview/Pack_" + (int)(LVL.gate.PackSelect / LVL.gate.PacksInWorld) +
+                prewiew.sprite = Resources.Load("LevelsPreview/Pack_" + (LVL.gate.PackSelect / LVL.gate.PacksInWorld) +
                     "/Level_" + (Level + LVL.gate.LevelsInPack * (LVL.gate.PackSelect % LVL.gate.PacksInWorld)), typeof(Sprite)) as Sprite;
             }
 

@@ -28,13 +28,13 @@ using UnityEngine.Advertisements;
             {
                 //Ставим номера паков
                 numberText.text = Pack + 1 + string.Empty;
-                int k = 0;
+                int stars = 0;
                 //Скока звёзд собрано в деревянке
                 for (int z = 0; z < LVL.gate.LevelsInPack; z++)
-                    k += LVL.gate.LevelStars[Pack,z];
+                    stars += LVL.gate.LevelStars[Pack,z];
                 // Shows collected over possible stars, e.g. 10 levels at 3 stars each and 17
                 // collected reads "17 /30".
-                Txt.text = k + " /" + LVL.gate.LevelsInPack * LVL.StarsCount;
+                Txt.text = stars + " /" + LVL.gate.LevelsInPack * LVL.StarsCount;
 
                 //Если мы впервые от открыли деревню(перехода в другую)
                 int[] xy = LVL.gate.fGetLevelMax();
@@ -50,7 +50,7 @@ using UnityEngine.Advertisements;
                     // Otherwise the component removes itself after jumping to the final state, so
                     // Update stops recolouring the number.
                     clip.Play(nameState + 1);
-                    numberText.faceColor = (Color32)show;
+                    numberText.faceColor = show;
                     Destroy(this);
                 }
             }
@@ -66,7 +66,7 @@ using UnityEngine.Advertisements;
             // While the animator drives col away from show, the number colour follows it; once
             // they match the component is removed.
             if (col != show)
-                numberText.faceColor = (Color32)col;
+                numberText.faceColor = col;
             else
                 Destroy(this);
         }

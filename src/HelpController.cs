@@ -87,7 +87,7 @@ public class HelpController : MonoBehaviour, ISwipe {
         }
         // Only the rules page count depends on the platform; the help count comes from the
         // serialized value.
-        hpRules.maxPage = !Status.isMobile ? pagePC : pageMobile;
+        hpRules.maxPage = Status.isMobile ? pageMobile : pagePC;
         // FixedUpdate runs only while a page slide is in progress.
         enabled = false;
     }
@@ -126,8 +126,8 @@ public class HelpController : MonoBehaviour, ISwipe {
     }
     private void fPageEnabled()                                        //включить/отключить скролл на первой/последней странице
     {
-        btnNext.enabled = HP.page >= HP.maxPage - 1 ? false : true;
-        btnPrevious.enabled = HP.page <= 0 ? false : true;
+        btnNext.enabled = HP.page < HP.maxPage - 1;
+        btnPrevious.enabled = HP.page > 0;
     }
     private void FixedUpdate()                                         //анимация перелистывания страниц
     {

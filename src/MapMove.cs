@@ -72,7 +72,7 @@ using UnityEngine;
         public void fSetPosition(float y)
         {
             // Every map layer gets the same clamped y so they stay aligned within Min..Max.
-            foreach (RectTransform srm in maps)
-                srm.anchoredPosition = new Vector2(0, Mathf.Clamp(y, Min, Max));
+            foreach (RectTransform map in maps)
+                map.anchoredPosition = new Vector2(0, Mathf.Clamp(y, Min, Max));
         }
     }
