@@ -114,8 +114,8 @@ public class Griddle
     public string fTimeToString(int seconds)
     {
         // Pads seconds to two digits: 65 gives "1:05", 70 gives "1:10".
-        string minutePrefixGap = seconds % SECONDS_IN_MINUTE > 9 ? ":" : ":0";
-        string time = (seconds / SECONDS_IN_MINUTE) + minutePrefixGap + seconds % SECONDS_IN_MINUTE;
+        string separator = seconds % SECONDS_IN_MINUTE > 9 ? ":" : ":0";
+        string time = (seconds / SECONDS_IN_MINUTE) + separator + seconds % SECONDS_IN_MINUTE;
         return time;
     }
 }

@@ -214,13 +214,13 @@ public class GriddleCell : MonoBehaviour {
 			AudioManager.gate.fPlaySound(AudioKeys.crossedOut);
 		}
 		
-		Value V = new Value();
-		V.fSetSpeed(cell.color, target, 0.125f);
-		// Steps 0.125 × frameRate times at timeStep intervals; e.g. at 60 fps that is 8 steps,
-		// about 0.13 s.
+		Value fade = new Value();
+		fade.fSetSpeed(cell.color, target, 0.125f);
+		// Steps 0.125 × frameRate times at timeStep intervals; at 25 fps that is 4 steps,
+		// 0.16 s.
 		for(float i = 0; i < 0.125f*Const.frameRate; i++) {
 			yield return new WaitForSeconds(Const.timeStep);
-			cell.color = V.fMoveTowards(cell.color, target);
+			cell.color = fade.fMoveTowards(cell.color, target);
 		}
 	}
 	
@@ -236,12 +236,12 @@ public class GriddleCell : MonoBehaviour {
 		cell.sprite = GDesc.Paint;
 		cell.color = Color.white;
 		Color target = new Color(1f, 1f, 1f, 0f);
-		Value V = new Value();
-		V.fSetSpeed(cell.color, target, 0.6f);
-		// 0.6 × frameRate steps; at 60 fps that is 36 steps, then the cell is reset to empty
+		Value fade = new Value();
+		fade.fSetSpeed(cell.color, target, 0.6f);
+		// 0.6 × frameRate steps; at 25 fps that is 15 steps, then the cell is reset to empty
 		// white.
 		for(float i = 0; i < 0.6f*Const.frameRate; i++) {
-			cell.color = V.fMoveTowards(cell.color, target);
+			cell.color = fade.fMoveTowards(cell.color, target);
 			yield return new WaitForSeconds(Const.timeStep);
 		}
 		cell.enabled = false;

@@ -50,7 +50,7 @@ public class GriddleCellController : MonoBehaviour
 
         // Ends the drag only after a cell has set isStartPaint, so a release with no started drag
         // does nothing.
-        if ((Status.onPause == false) && Griddle.gate.isPaint && fMouseUp() && (Griddle.gate.isStartPaint == true))
+        if (!Status.onPause && Griddle.gate.isPaint && fMouseUp() && Griddle.gate.isStartPaint)
         {
             fEndPaint();
         }
@@ -78,7 +78,7 @@ public class GriddleCellController : MonoBehaviour
         GV.fValidate();
         G_SM.fShowMoney();
 
-        if (Status.isMobile == true)
+        if (Status.isMobile)
         {
             fHideAllShadow();
         }
@@ -91,7 +91,7 @@ public class GriddleCellController : MonoBehaviour
 
         fClearAll();
 
-        if (Status.isMobile == true)
+        if (Status.isMobile)
         {
             fHideAllShadow();
         }
@@ -108,7 +108,7 @@ public class GriddleCellController : MonoBehaviour
         err = false;
         // On mobile the new mark cycles from the start cell's current state: empty to paint, paint
         // to cross, cross to empty.
-        if (Status.isMobile == true)
+        if (Status.isMobile)
         {
             Griddle.gate.typePaint = Griddle.gate.paintedCells[Griddle.gate.startPoint[0], Griddle.gate.startPoint[1]];
             if (Griddle.gate.typePaint == Griddle.notPaint)
@@ -159,12 +159,12 @@ public class GriddleCellController : MonoBehaviour
         }
     }
 
-    private void fEndPoint(int num)
+    private void fEndPoint(int cellNumber)
     {
         Griddle.gate.cellsScript[index[0], index[1]].numberMesh.enabled = true;
-        Griddle.gate.cellsScript[index[0], index[1]].number.text = num + "";
+        Griddle.gate.cellsScript[index[0], index[1]].number.text = cellNumber + "";
 
-        Tutorial_Static.selectedCell = num;
+        Tutorial_Static.selectedCell = cellNumber;
 
         if (!Griddle.gate.isTypeCross)
         {
@@ -189,7 +189,7 @@ public class GriddleCellController : MonoBehaviour
 
             // Only the tutorial and pack 0 check the whole line first and refuse a line holding a
             // wrong cell.
-            if ((Tutorial_Static.enable == true) || (LVL.gate.PackSelect == 0))
+            if (Tutorial_Static.enable || LVL.gate.PackSelect == 0)
             {
                 if (!fCanPaintLine(vector[0], vector[1]))
                 {
@@ -234,7 +234,7 @@ public class GriddleCellController : MonoBehaviour
         for (int j = Griddle.gate.startPoint[y]; j != (Griddle.gate.endPoint[y] + sign); j += sign)
         {
             idx[y] = j;
-            if (Griddle.gate.cellsScript[idx[0], idx[1]].typeCell == 0)
+            if (Griddle.gate.cellsScript[idx[0], idx[1]].typeCell == Griddle.notPaint)
             {
                 // Only empty cells can be wrong: filling a cell not to be painted, crossing one to
                 // be painted, or in the tutorial touching a cell allowed neither action.

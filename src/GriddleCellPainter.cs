@@ -111,7 +111,7 @@ public class GriddleCellPainter : ICell
 
         // A wrong mark counts an error and resets the bonus; the mark is still applied by
         // fLetsPaint afterwards.
-        if ((Griddle.gate.isTypeCross == false) && griddleCell.MustPaint == false || (Griddle.gate.isTypeCross == true) && griddleCell.MustPaint == true)
+        if (!Griddle.gate.isTypeCross && !griddleCell.MustPaint || Griddle.gate.isTypeCross && griddleCell.MustPaint)
         {
             Griddle.gate.errors++;
             Griddle_Errors.gate.fPaintError();

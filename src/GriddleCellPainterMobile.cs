@@ -196,7 +196,7 @@ public class GriddleCellPainterMobile : ICell
 
         // On mobile the drag's typePaint decides errors, not the cross mode; no error shows and
         // only the mobile bonus resets.
-        if ((Griddle.gate.typePaint == Griddle.paint) && (griddleCell.MustPaint == false) || (Griddle.gate.typePaint == Griddle.cross) && (griddleCell.MustPaint == true))
+        if ((Griddle.gate.typePaint == Griddle.paint) && !griddleCell.MustPaint || (Griddle.gate.typePaint == Griddle.cross) && griddleCell.MustPaint)
         {
             Griddle.gate.errors++;
             griddleCell.GB.fResetBonusMobile();

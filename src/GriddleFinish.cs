@@ -66,8 +66,7 @@ public class GriddleFinish : MonoBehaviour
     }
     private void fPrepareScaler()
     {
-        Vector3 endPosition = Griddle.gate.girdScale;
-        vScaler = new ValueOfVector3(board.localScale, endPosition, GA.finishColorAnimationTime);
+        vScaler = new ValueOfVector3(board.localScale, Griddle.gate.girdScale, GA.finishColorAnimationTime);
     }
     private void fStartScale()
     {

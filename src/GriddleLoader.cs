@@ -63,8 +63,8 @@ public class GriddleLoader : MonoBehaviour
             doc.Load(Application.dataPath + "/../Resources/" + path + ".xml");
         else
         {
-            TextAsset v = Resources.Load(path) as TextAsset;
-            doc.LoadXml(v.text);
+            TextAsset levelAsset = Resources.Load(path) as TextAsset;
+            doc.LoadXml(levelAsset.text);
         } 
     }
     private void fPrepareData()
@@ -116,14 +116,14 @@ public class GriddleLoader : MonoBehaviour
                 // Colours are stored as signed ARGB ints; masking to 32 bits in a long gives
                 // unsigned shifts.
                 int val = System.Convert.ToInt32(doc.SelectSingleNode("gLevel/UnColor_False/x" + i + "y" + j).InnerText);
-                long convert = val & 0xffffffff;
-                Griddle.gate.coloredCells[i, j] = fGetColor(convert);
+                long argb = val & 0xffffffff;
+                Griddle.gate.coloredCells[i, j] = fGetColor(argb);
             }
     }
-    private Color32 fGetColor(long Value)
+    private Color32 fGetColor(long argb)
     {
         // Unpacks ARGB, e.g. 0xFF336699 becomes r 0x33, g 0x66, b 0x99, a 0xFF.
-        return new Color32((byte)((Value >> ARGBRedShift) & 0xff), (byte)((Value >> ARGBGreenShift) & 0xff), (byte)((Value >> ARGBBlueShift) & 0xff), (byte)((Value >> ARGBAlphaShift) & 0xff)); 
+        return new Color32((byte)((argb >> ARGBRedShift) & 0xff), (byte)((argb >> ARGBGreenShift) & 0xff), (byte)((argb >> ARGBBlueShift) & 0xff), (byte)((argb >> ARGBAlphaShift) & 0xff));
     }
     /// <summary>
     /// Counts each line's runs of filled cells into nums, for rows along axis 0 and columns along
@@ -150,7 +150,7 @@ public class GriddleLoader : MonoBehaviour
                 while (k[j] < Griddle.gate.girdSize[j])
                 { 
                     // Any non-zero solution value counts as filled while a run is being counted.
-                    if (Griddle.gate.controlCells[k[0], k[1]] != 0)
+                    if (Griddle.gate.controlCells[k[0], k[1]] != Griddle.notPaint)
                         Griddle.gate.nums[i][k[i]][n]++;
                     else
                         n = k[j] + 1;

@@ -9,7 +9,7 @@ public class GriddleNumberAnimation : MonoBehaviour {
 	
 	public void fStartAnimation(int index, int x, int y) {
 		// An animation that is already shown is never restarted.
-		if(animImage[index][x][y].enabled == true) {
+		if(animImage[index][x][y].enabled) {
 			return;
 		}
 		animImage[index][x][y].enabled = true;

@@ -63,7 +63,7 @@ public class GriddleSaveLevel : MonoBehaviour
         if (MaxStar > LVL.gate.LevelStars[LVL.gate.PackSelect, LVL.gate.LevelSelect])
             LVL.gate.LevelStars[LVL.gate.PackSelect, LVL.gate.LevelSelect] = MaxStar;
         // Flags the pack-change animation when this was the pack's last level.
-        LVL.gate.NextPackAnim = LVL.gate.LevelSelect == LVL.gate.LevelsInPack - 1 ? true : false;
+        LVL.gate.NextPackAnim = LVL.gate.LevelSelect == LVL.gate.LevelsInPack - 1;
         LVL.gate.fNextLevel(LVL.gate.PackSelect, LVL.gate.LevelSelect); 
         LVL.gate.fNextWorld();
     }

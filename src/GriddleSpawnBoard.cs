@@ -98,7 +98,7 @@ public class GriddleSpawnBoard : MonoBehaviour {
 				cell.transform.SetParent (cellsParent);
 				// Integer division adds one boardMargin gap after every Const.ROWS_IN_DESK cells;
 				// y runs downward, so the gap is subtracted.
-				cell.transform.localPosition = new Vector3 (cellStep.x * i + boardMargin * (i / Const.ROWS_IN_DESK), cellStep.y * j + - (boardMargin * (j / Const.ROWS_IN_DESK)), 0);
+				cell.transform.localPosition = new Vector3 (cellStep.x * i + boardMargin * (i / Const.ROWS_IN_DESK), cellStep.y * j - boardMargin * (j / Const.ROWS_IN_DESK), 0);
                 // cellsScript must already be sized to girdSize before spawning.
                 Griddle.gate.cellsScript[i, j] = cell.GetComponent<GriddleCell> ();
 				// The address is sent before fBeforeStart so the cell knows its coordinates when

@@ -93,13 +93,13 @@ public class GriddleSpawnNumbers : MonoBehaviour {
         }
     }
 
-    void fCreateNumber(Transform parent, Vector3 pos, string s, int X, int i, int j)
+    void fCreateNumber(Transform parent, Vector3 pos, string s, int axis, int i, int j)
     {
-        GameObject num = Instantiate(prefab);
-        num.transform.SetParent(parent);
-        num.transform.localPosition = pos;
+        GameObject numberObject = Instantiate(prefab);
+        numberObject.transform.SetParent(parent);
+        numberObject.transform.localPosition = pos;
 
-        TextMeshPro text = num.GetComponent<TextMeshPro>();
+        TextMeshPro text = numberObject.GetComponent<TextMeshPro>();
         text.text = s;
         if (parent == parentUp)
         {
@@ -108,11 +108,11 @@ public class GriddleSpawnNumbers : MonoBehaviour {
         }
 
         // The prefab's first child must carry the SpriteRenderer used for the highlight.
-        GNA.animImage[X][i][j] = num.transform.GetChild(0).GetComponent<SpriteRenderer>();
-        GNA.numberText[X][i][j] = text;
+        GNA.animImage[axis][i][j] = numberObject.transform.GetChild(0).GetComponent<SpriteRenderer>();
+        GNA.numberText[axis][i][j] = text;
 
-        GA.griddleShowedImages.Add(GNA.animImage[X][i][j]);
-        GA.griddleHidedImages.Add(GNA.animImage[X][i][j]);
-        GA.griddleNumbers.Add(GNA.numberText[X][i][j]);
+        GA.griddleShowedImages.Add(GNA.animImage[axis][i][j]);
+        GA.griddleHidedImages.Add(GNA.animImage[axis][i][j]);
+        GA.griddleNumbers.Add(GNA.numberText[axis][i][j]);
     }
 }

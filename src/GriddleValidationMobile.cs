@@ -48,7 +48,7 @@ public class GriddleValidationMobile : IValidation
                     {
                         length[l]++;
                     }
-                    else if (Griddle.gate.paintedCells[position[0], position[1]] != Griddle.paint)
+                    else
                     {
                         // The next run will be counted from the cell after this gap.
                         l = position[m] + 1;
@@ -60,34 +60,32 @@ public class GriddleValidationMobile : IValidation
                 numbers = length;
                 lastCheckedIndex = 0;
 
-                bool[] b = new bool[2];
+                bool lineMismatch = false;
 
-                int c = 0;
-                int d = 0;
+                int runCount = 0;
+                int clueCount = 0;
 
-                int i;
-
-                for (i = 0; i < numbers.Length; i++)
+                for (int i = 0; i < numbers.Length; i++)
                 {
                     if (numbers[i] > 0)
                     {
-                        c++;
+                        runCount++;
                     }
 
                     if (Griddle.gate.nums[first][second][i] > 0)
                     {
-                        d++;
+                        clueCount++;
                     }
                 }
 
                 // Different run and clue counts mean the line cannot match, so all its clues are
                 // cleared.
-                if (c != d)
+                if (runCount != clueCount)
                 {
-                    b[0] = true;
+                    lineMismatch = true;
                 }
 
-                if (!b[0])
+                if (!lineMismatch)
                 {
                     position[m] = 0;
                     // Runs must match clues in order; the first mismatch clears the whole line.
@@ -102,14 +100,14 @@ public class GriddleValidationMobile : IValidation
                             }
                             else
                             {
-                                b[0] = true;
+                                lineMismatch = true;
                                 break;
                             }
                         }
                     }
                 }
 
-                if (b[0])
+                if (lineMismatch)
                 {
                     position[m] = 0;
                     for (; position[m] < Griddle.gate.girdSize[m]; position[m]++)

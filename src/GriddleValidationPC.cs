@@ -50,37 +50,37 @@ public class GriddleValidationPC : IValidation
         // opposite axis (1 then 0).
         for (int i = 0, other = 1; i < 2; i++, other--)
         {
-            int[] currentBlock = new int[2];
-            for (; currentBlock[i] < Griddle.gate.girdSize[i]; currentBlock[i]++)
+            int[] cell = new int[2];
+            for (; cell[i] < Griddle.gate.girdSize[i]; cell[i]++)
             {
-                // nextArray is indexed by the start cell of each painted run, not by run order.
-                // For example a line painted as cells 0-1 and 4-6 gives nextArray[0]=2 and
-                // nextArray[4]=3.
-                int[] nextArray = new int[Griddle.gate.girdSize[other]];
+                // runLengths is indexed by the start cell of each painted run, not by run order.
+                // For example a line painted as cells 0-1 and 4-6 gives runLengths[0]=2 and
+                // runLengths[4]=3.
+                int[] runLengths = new int[Griddle.gate.girdSize[other]];
                 int blockIndex = 0;
 
-                for (currentBlock[other] = 0; currentBlock[other] < Griddle.gate.girdSize[other]; currentBlock[other]++)
+                for (cell[other] = 0; cell[other] < Griddle.gate.girdSize[other]; cell[other]++)
                 {
-                    if (Griddle.gate.paintedCells[currentBlock[0], currentBlock[1]] == Griddle.paint)
+                    if (Griddle.gate.paintedCells[cell[0], cell[1]] == Griddle.paint)
                     {
-                        nextArray[blockIndex]++;   // количество последовательных закрашенных ячеек
+                        runLengths[blockIndex]++;   // количество последовательных закрашенных ячеек
                     }
-                    else if (Griddle.gate.controlCells[currentBlock[0], currentBlock[1]] == Griddle.notPaint)
+                    else if (Griddle.gate.controlCells[cell[0], cell[1]] == Griddle.notPaint)
                     {
                         // Any cell that is unpainted in the solution moves the run start to the
                         // cell after it, so later painted cells count toward a new run.
-                        blockIndex = currentBlock[other] + 1;
+                        blockIndex = cell[other] + 1;
                     }
                 }
                 // These fields hold the current line for the helpers, so they must be set before
                 // the second loop calls fValueCorrect and fCheckNumber.
                 gs = other;
                 first = i;
-                second = currentBlock[i];
-                numbers = nextArray;
-                for (currentBlock[other] = 0; currentBlock[other] < Griddle.gate.girdSize[other]; currentBlock[other]++)
+                second = cell[i];
+                numbers = runLengths;
+                for (cell[other] = 0; cell[other] < Griddle.gate.girdSize[other]; cell[other]++)
                 {
-                    blockNumber = currentBlock[other];
+                    blockNumber = cell[other];
                     if (fValueCorrect())
                     {
                         fCheckNumber();
@@ -311,7 +311,7 @@ public class GriddleValidationPC : IValidation
                 // beforHidden[count] counts cells in the current group. count moves up after each
                 // painted cell, so painted cells split the prefix into segments.
                 beforHidden[count]++;
-                if (fGetPaint(i) != 0)
+                if (fGetPaint(i) != Griddle.notPaint)
                 {
                     count++;
                 }                
@@ -336,7 +336,7 @@ public class GriddleValidationPC : IValidation
             for (int i = Griddle.gate.girdSize[gs] - 1; i >= blockNumber + Griddle.gate.nums[first][second][blockNumber]; i--)
             {
                 beforHidden[count2]++;
-                if (fGetPaint(i) != 0)
+                if (fGetPaint(i) != Griddle.notPaint)
                 {
                     count2++;
                 }

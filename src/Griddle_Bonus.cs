@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// over.
 /// </summary>
 public class Griddle_Bonus : MonoBehaviour {
-	const float MAGIC_NUMBER = 10f;
+	const float DIFFICULTY_SCALE = 10f;
 	const int BONUS_PACK = 5;
 	const int BONUS_INCREMENT = 1;
 	const int BONUS_RESET_PACK = 3;
@@ -43,7 +43,7 @@ public class Griddle_Bonus : MonoBehaviour {
 	{
 		// Higher difficulty lowers the requirement: with max 100, min 50 and difficulty 4 it is
 		// 100 - 50 * 0.4 = 80.
-		bonusNeed = maxBonusNeed - (maxBonusNeed - minBonusNeed) * (Griddle.gate.difficulty / MAGIC_NUMBER);
+		bonusNeed = maxBonusNeed - (maxBonusNeed - minBonusNeed) * (Griddle.gate.difficulty / DIFFICULTY_SCALE);
 		BonusBar.fillAmount = bonusMinValue;
 		// Bonus is zero here, so AddBonus starts at bonusMinValue.
 		AddBonus = Bonus / bonusNeed + bonusMinValue;

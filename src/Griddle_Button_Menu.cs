@@ -68,14 +68,14 @@ public class Griddle_Button_Menu : MonoBehaviour
     public void fPause(bool pause)
     {
         // Pause cannot be turned off while any listed window is still open.
-        Status.onPause = (fAnyWindowActive() == true) ? true : pause;
+        Status.onPause = fAnyWindowActive() || pause;
     }
 
     private bool fAnyWindowActive()
     {
-        return (MenuPause.activeInHierarchy == true) || (failWindow.activeInHierarchy == true) || (toMapWindow.activeInHierarchy == true) || 
-               (toMapFreemiumWindow.activeInHierarchy == true) || (restartWindow.activeInHierarchy == true) || (restartFreemiumWindow.activeInHierarchy == true) ||
-               (buyHintsWindow.activeInHierarchy == true) || (buyLifesWindow.activeInHierarchy == true);
+        return MenuPause.activeInHierarchy || failWindow.activeInHierarchy || toMapWindow.activeInHierarchy ||
+               toMapFreemiumWindow.activeInHierarchy || restartWindow.activeInHierarchy || restartFreemiumWindow.activeInHierarchy ||
+               buyHintsWindow.activeInHierarchy || buyLifesWindow.activeInHierarchy;
     }
 
     public void fShowMenu(bool show)
@@ -274,10 +274,10 @@ public class Griddle_Button_Menu : MonoBehaviour
     public void fSwitchPaintType()
     {
         // Swaps which mouse buttons fill and cross; index 0 is the fill button.
-        bool temp = Griddle.gate.paintType[0] == 0 ? true : false;
+        bool fillOnLeft = Griddle.gate.paintType[0] == 0;
 
-        Griddle.gate.paintType[0] = temp ? 1 : 0;
-        Griddle.gate.paintType[1] = temp ? 0 : 1;
+        Griddle.gate.paintType[0] = fillOnLeft ? 1 : 0;
+        Griddle.gate.paintType[1] = fillOnLeft ? 0 : 1;
     }
 
     public void fHintsCount()

@@ -24,7 +24,7 @@ public class Griddle_Button_Toltip : MonoBehaviour
 
     public static bool toltiped = false;
 
-    private bool fIsHasHint(int num)
+    private bool fIsHasHint(int hintType)
     {
         // Once every solution cell is filled no hint is offered, which keeps the random loops
         // below from running forever.
@@ -33,7 +33,7 @@ public class Griddle_Button_Toltip : MonoBehaviour
             return false;
         }
 
-        if (LVL.gate.Hints[num] > 0)
+        if (LVL.gate.Hints[hintType] > 0)
         {
             return true;
         }
@@ -44,9 +44,9 @@ public class Griddle_Button_Toltip : MonoBehaviour
         return false;
     }
 
-    private void fUseHint(int num)
+    private void fUseHint(int hintType)
     {
-        LVL.gate.Hints[num]--;
+        LVL.gate.Hints[hintType]--;
         TrophiesController.fUseHints(1);
         ProfilerSaver.fSaveShop();
         ProfilerSaver.fSaveTrophies();
@@ -58,7 +58,7 @@ public class Griddle_Button_Toltip : MonoBehaviour
         Griddle.gate.usedHints++;
 
         // The single-cell hint skips validation here.
-        if (num != 0)
+        if (hintType != 0)
         {
             GV.fValidate();
         }
@@ -124,32 +124,32 @@ public class Griddle_Button_Toltip : MonoBehaviour
 
         int index = 0;
 
-        int[] nums = new int[Griddle.gate.girdSize[1]];
+        int[] remaining = new int[Griddle.gate.girdSize[1]];
 
         for (i = 0; i < Griddle.gate.girdSize[1]; ++i)
         {
-            int temp = 0;
+            int needed = 0;
             for (j = 0; j < Griddle.gate.girdSize[0]; ++j)
             {
                 if (Griddle.gate.paintedCells[j, i] == Griddle.paint)
                 {
-                    ++nums[i];
+                    ++remaining[i];
                 }
 
                 // nums[1][i] holds per-cell solution values for row i; remaining = their sum minus
                 // painted cells.
-                temp += Griddle.gate.nums[1][i][j];
+                needed += Griddle.gate.nums[1][i][j];
             }
 
-            nums[i] = temp - nums[i];
+            remaining[i] = needed - remaining[i];
         }
 
         // Random tries until a row with the top remaining count is picked; ties are picked at
         // random.
         for (int count = Griddle.gate.paintedTrueCellsCount; count < Griddle.gate.controlCellsCount;)
         {
-            index = Random.Range(0, nums.Length);
-            if (nums[index] == Mathf.Max(nums))
+            index = Random.Range(0, remaining.Length);
+            if (remaining[index] == Mathf.Max(remaining))
             {
                 break;
             }
@@ -181,28 +181,28 @@ public class Griddle_Button_Toltip : MonoBehaviour
         int y = 0;
 
         // Blocks are ROWS_IN_DESK square; cells past a whole block are never chosen.
-        int[,] nums = new int[Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK, Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK];
+        int[,] remaining = new int[Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK, Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK];
 
         for (x = 0; x < Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK; ++x)
         {
             for (y = 0; y < Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK; ++y)
             {
-                int temp = 0;
+                int needed = 0;
                 for (i = 0; i < Const.ROWS_IN_DESK; ++i)
                 {
                     for (j = 0; j < Const.ROWS_IN_DESK; ++j)
                     {
                         if (Griddle.gate.paintedCells[i + x * Const.ROWS_IN_DESK, j + y * Const.ROWS_IN_DESK] == Griddle.paint)
                         {
-                            ++nums[x, y];
+                            ++remaining[x, y];
                         }
                         if (Griddle.gate.controlCells[i + x * Const.ROWS_IN_DESK, j + y * Const.ROWS_IN_DESK] == Griddle.paint)
                         {
-                            ++temp;
+                            ++needed;
                         }
                     }
                 }
-                nums[x, y] = temp - nums[x, y];
+                remaining[x, y] = needed - remaining[x, y];
             }
         }
 
@@ -212,9 +212,9 @@ public class Griddle_Button_Toltip : MonoBehaviour
         {
             for (j = 0; j < Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK; ++j)
             {
-                if (nums[i, j] > max)
+                if (remaining[i, j] > max)
                 {
-                    max = nums[i, j];
+                    max = remaining[i, j];
                 }
             }
         }
@@ -223,7 +223,7 @@ public class Griddle_Button_Toltip : MonoBehaviour
         {
             x = Random.Range(0, Griddle.gate.girdSize[0] / Const.ROWS_IN_DESK);
             y = Random.Range(0, Griddle.gate.girdSize[1] / Const.ROWS_IN_DESK);
-            if (nums[x, y] == max)
+            if (remaining[x, y] == max)
             {
                 break;
             }

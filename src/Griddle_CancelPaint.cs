@@ -84,8 +84,8 @@ public class Griddle_CancelPaint : MonoBehaviour {
 		}
 	}
 
-	Color fGetTransparent(Color obj, float a)
+	Color fGetTransparent(Color color, float a)
 	{
-		return new Color (obj.r, obj.g, obj.b, a);
+		return new Color (color.r, color.g, color.b, a);
 	}
 }

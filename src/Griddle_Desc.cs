@@ -45,8 +45,8 @@ public class Griddle_Desc : MonoBehaviour
 		err.enabled = true;
 		err.color = hide;
 		V.fSetSpeed(hide, show, time);
-		// The step count is time * Const.frameRate, so with time 0.5 and a frame rate of 60 the
-		// fade in takes 30 steps.
+		// The step count is time * Const.frameRate, so with time 0.5 and a frame rate of 25 the
+		// fade in takes 13 steps.
 		for (int i = 0; i < time * Const.frameRate; i++)
 		{
 			err.color = V.fMoveTowards(err.color, show);
