@@ -40,8 +40,7 @@ public class LVL {
 
     public int[] LevelMax {
         get {
-            var levelMax = new int[] {PackCount, 0};
-            return levelMax;
+            return new int[] {PackCount, 0};
         }
     }
 

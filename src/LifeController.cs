@@ -22,11 +22,11 @@ public class LifeController : MonoBehaviour
 
 	public bool updatingLifes;
 
-	private string s;
+	private string timeLeftText;
 
 	private void Start()
 	{
-		this.lifesObject.gameObject.SetActive(Status.useLifes);
+		this.lifesObject.SetActive(Status.useLifes);
 		if (Status.useLifes)
 			this.InvokeRepeating("fUpdateLifes", 0f, UPDATE_TIMEOUT);
 	}
@@ -42,9 +42,9 @@ public class LifeController : MonoBehaviour
 		{
 			// A TimeSpan string such as "00:12:34.5678901" becomes "12:34" after dropping the
 			// first 3 characters and keeping 5.
-			this.s = LVL.gate.NewLife - DateTime.Now + string.Empty;
-			this.s = this.s.Remove(0, 3);
-			this.time.text = this.s.Remove(5);
+			this.timeLeftText = LVL.gate.NewLife - DateTime.Now + string.Empty;
+			this.timeLeftText = this.timeLeftText.Remove(0, HOURS_REMOVE_INDEX);
+			this.time.text = this.timeLeftText.Remove(MILISECONDS_REMOVE_INDEX);
 		}
 		else
 		{

@@ -152,13 +152,13 @@ public class Logger : MonoBehaviour {
         for(int i = 0;i < logList.Count; i++) {            
             // Names go Log_0, Log_1 and so on within the current batch, so numbering starts over
             // in each file.
-            XmlElement a = doc.CreateElement("Log_" + i);
-            a.SetAttribute("time", logList[i].time);
-            a.SetAttribute("key", logList[i].key);
+            XmlElement logElement = doc.CreateElement("Log_" + i);
+            logElement.SetAttribute("time", logList[i].time);
+            logElement.SetAttribute("key", logList[i].key);
             // Concatenating with "" turns null into an empty string and anything else into its
             // ToString.
-            a.SetAttribute("item", "" + logList[i].item);
-            root.AppendChild(a);
+            logElement.SetAttribute("item", "" + logList[i].item);
+            root.AppendChild(logElement);
         }
 
         /*

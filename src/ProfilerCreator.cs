@@ -20,17 +20,17 @@ public class ProfilerCreator : ProfilerData
         header.SetAttribute(selectPlayer_AttributeName, name);
 
         //Добавляем выбранному профилю имя по индексу
-        XmlNode p = headerDoc.CreateElement(player_FileName + headerDoc.FirstChild.ChildNodes.Count);
-        headerDoc.FirstChild.AppendChild(p);
-        p.InnerText = name;
+        XmlNode profileEntry = headerDoc.CreateElement(player_FileName + headerDoc.FirstChild.ChildNodes.Count);
+        headerDoc.FirstChild.AppendChild(profileEntry);
+        profileEntry.InnerText = name;
         #endregion
 
         #region //Player
         // Starts a fresh document, replacing whatever profile was loaded before.
         ProfilerData.playerDoc = new XmlDocument();
-        header = playerDoc.CreateElement(playerNodeName);
-        header.SetAttribute(playerNodeAttributeName, name);
-        XmlNode player = playerDoc.AppendChild(header);
+        XmlElement playerElement = playerDoc.CreateElement(playerNodeName);
+        playerElement.SetAttribute(playerNodeAttributeName, name);
+        XmlNode player = playerDoc.AppendChild(playerElement);
 
         #region //Shop
         //Инициализация Shop

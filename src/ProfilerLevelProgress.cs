@@ -1,14 +1,11 @@
 using System;
 using System.Xml;
 using System.Xml.XPath;
-using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
 
 public class ProfilerLevelProgress : ProfilerData
 {
-    private static Dictionary<string, int> cf;
-
 
     public static void fDeleteProgress()
     {
@@ -30,7 +27,7 @@ public class ProfilerLevelProgress : ProfilerData
     {
         XmlNode saveingNode = ProfilerSystems.fGetNodeOfSelectProfile();
         string nodeName = progress_NodeName + LVL.gate.PackSelect + "_" + LVL.gate.LevelSelect;
-        bool isExsist = saveingNode.SelectSingleNode(nodeName) == null ? false : true;
+        bool isExsist = saveingNode.SelectSingleNode(nodeName) != null;
 
         XmlNode progress = isExsist ? saveingNode[nodeName] :
             playerDoc.CreateElement(nodeName);
@@ -99,7 +96,7 @@ public class ProfilerLevelProgress : ProfilerData
     {
         XmlNode savingNode = ProfilerSystems.fGetNodeOfSelectProfile();
         string nodeName = "LastScene";
-        bool isExsist = savingNode.SelectSingleNode(nodeName) == null ? false : true;
+        bool isExsist = savingNode.SelectSingleNode(nodeName) != null;
 
         XmlElement curProgress = isExsist ? savingNode[nodeName] :
             (XmlElement)savingNode.AppendChild(playerDoc.CreateElement(nodeName));

@@ -90,9 +90,9 @@ public class ProfilerLoader : ProfilerData
     }
     private static void fLoadTrophies(XmlNode player)
     {
-        XmlElement count = (XmlElement)player[trophies_NodeName][trophies_Count_NodeName];
-        XmlElement showed = (XmlElement)player[trophies_NodeName][trophies_Showed_NodeName];
-        XmlElement hints = (XmlElement)player[trophies_NodeName][trophies_Hints_NodeName];
+        XmlElement count = player[trophies_NodeName][trophies_Count_NodeName];
+        XmlElement showed = player[trophies_NodeName][trophies_Showed_NodeName];
+        XmlElement hints = player[trophies_NodeName][trophies_Hints_NodeName];
         for (int i = 0; i < TrophiesController.trophies.Length; i++)
         {
             TrophiesController.trophies[i].amount = System.Convert.ToInt32(Decrypter.fDecrypt(count.GetAttribute(trophies_AttributeName + i)));

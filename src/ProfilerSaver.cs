@@ -98,15 +98,15 @@ public class ProfilerSaver : ProfilerData {
 
     public static void fSaveLevels() {
         var levels = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
-            XmlElement element = (XmlElement)levels;
+            XmlElement element = levels;
             element.SetAttribute(ProfilerConstants.levels_levelSelect, LVL.gate.LevelSelect + string.Empty);
             element.SetAttribute(ProfilerConstants.levels_packSelect, LVL.gate.PackSelect + string.Empty);
             for (int i = 0; i < LVL.gate.PackCount; i++) {
                 for (int j = 0; j < LVL.gate.LevelsInPack; j++) {
                     // Each pack and level has its own child element, named from the pack header,
-                    // pack index, level header and level index. A missing child makes this cast
+                    // pack index, level header and level index. A missing child makes this lookup
                     // yield null and the SetAttribute below throws.
-                    element = (XmlElement)levels[ProfilerConstants.levels_packHeader + i + ProfilerConstants.levels_levelHeader + j];
+                    element = levels[ProfilerConstants.levels_packHeader + i + ProfilerConstants.levels_levelHeader + j];
                     element.SetAttribute(ProfilerConstants.levels_Buy_AttributeName, Encrypter.fEncrypt(LVL.gate.LevelBuyed[i, j] + string.Empty));
                     element.SetAttribute(ProfilerConstants.levels_Status_AttributeName, Encrypter.fEncrypt(LVL.gate.LevelOpen[i, j] + string.Empty));
                     element.SetAttribute(ProfilerConstants.levels_Stars_AttributeName, Encrypter.fEncrypt(LVL.gate.LevelStars[i, j] + string.Empty));
@@ -116,8 +116,7 @@ public class ProfilerSaver : ProfilerData {
     }
 
     public static void fSaveTutorial() {
-        var levels = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
-        var element = (XmlElement)levels;
+        XmlElement element = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
         // saveTutorial is true unless fUnsaveTutorial ran since the last save. In that case only
         // the tutorial page for the current level is reset to "0".
         if (saveTutorial) {
@@ -148,8 +147,7 @@ public class ProfilerSaver : ProfilerData {
     }
 
     public static void fSaveTutorialHint() {
-        var levels = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
-        var element = (XmlElement)levels;
+        XmlElement element = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
         element.SetAttribute(ProfilerConstants.levels_tutorialHint, "1");    
     }
 }
