@@ -62,7 +62,7 @@ using System;
             for (int i = 0; i < CardPrefab.Length; i++)
                 for (int j = 0; j < 2; j++)
                 {
-                    GameObject card = Instantiate(CardPrefab[i], fGetVector(), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    GameObject card = Instantiate(CardPrefab[i], fGetVector(), Quaternion.Euler(0, 0, 0));
                     card.transform.SetParent(transform);
                     Count++;
                 }
@@ -131,9 +131,9 @@ using System;
         /// </summary>
         Vector3 fGetVector()
         {
-            Vector3 back = Pos[UnityEngine.Random.Range(0, Pos.Count)];
-            Pos.Remove(back);
-            return back;
+            Vector3 slot = Pos[UnityEngine.Random.Range(0, Pos.Count)];
+            Pos.Remove(slot);
+            return slot;
         }
 
 

@@ -65,8 +65,8 @@ public class Shop_ButtonEngine : MonoBehaviour, IVideo, IBuy {
         lock_Free.SetActive (true);
         lock_Pay.SetActive  (!Status.isFreemium);
         if (Status.isMobile) {
-            foreach (var lu in lock_mobile)
-                lu.SetActive(false);
+            foreach (var lockObject in lock_mobile)
+                lockObject.SetActive(false);
         }  
         fReload();
     }
@@ -82,10 +82,10 @@ public class Shop_ButtonEngine : MonoBehaviour, IVideo, IBuy {
         }
     }
 
-    private void fSetPrice(Shop_PriceList[] priceList, int num) {
+    private void fSetPrice(Shop_PriceList[] priceList, int offset) {
         for (int i=0; i < priceList.Length; i++) {
             var price = Status.isFreemium ? priceList[i].priceFreemium : priceList[i].pricePremium;
-            itemPrice[num + i] = price;
+            itemPrice[offset + i] = price;
             var isEnable = Status.isFreemium ? priceList[i].enabledFreemium : priceList[i].enabledPremium;
             priceList[i].priceText.text = isEnable ? price + string.Empty : string.Empty;
         }
@@ -111,14 +111,14 @@ public class Shop_ButtonEngine : MonoBehaviour, IVideo, IBuy {
         for (int i = 0; i < mistakes.Length; i ++) {
             // Only mistake packs whose index is above the current Mistakes are offered, and this
             // check is skipped on mobile.
-            mistakes[i].itemObject.SetActive((LVL.gate.Mistakes < mistakes[i].index) ? true : false);
+            mistakes[i].itemObject.SetActive(LVL.gate.Mistakes < mistakes[i].index);
         }
     }
 
     public void fSwitch(int item) {
         if(ThankYou.activeInHierarchy || noMoney.activeInHierarchy) { return;} // ignore buy events, while thanks etc
         // During the tutorial on level 1, the first hint click is free and skips the money check.
-        if(Tutorial_Static.enable && LVL.gate.LevelSelect == 1 && item==2 && !hintBuyed) { fBuyTutorialHint(); return; }            
+        if(Tutorial_Static.enable && LVL.gate.LevelSelect == 1 && item == (int)Item.HINT_CELL && !hintBuyed) { fBuyTutorialHint(); return; }
         // Средства не исчерпаны?
         if(item < itemPrice.Length) {
             if(itemPrice[item] > LVL.gate.Money) {
@@ -128,22 +128,22 @@ public class Shop_ButtonEngine : MonoBehaviour, IVideo, IBuy {
             // Coins are taken before the purchase runs; for gold items this cost is 0.
             LVL.gate.Money -= itemPrice[item];
         }
-        switch(item) {
-            case 0 : fBuyLife(); break;
-            case 1 : fBuyAllLifes(); break;
-            case 2 : fBuyHints(0); break;
-            case 3 : fBuyHints(1); break;
-            case 4 : fBuyHints(2); break;
-            case 5 : fBuyMistakes(mistakes[0].addCount); break;
-            case 6 : fBuyMistakes(mistakes[1].addCount); break;    
-            case 7 : fBuyMistakes(mistakes[2].addCount); break;
-            case 8 : fBuyMoney(purchaseId[0]); break;
-            case 9 : fBuyMoney(purchaseId[1]); break;
-            case 10: fBuyMoney(purchaseId[2]); break;
+        switch((Item)item) {
+            case Item.LIFE: fBuyLife(); break;
+            case Item.ALL_LIFES: fBuyAllLifes(); break;
+            case Item.HINT_CELL: fBuyHints(0); break;
+            case Item.HINT_LINE: fBuyHints(1); break;
+            case Item.HINT_BLOCK: fBuyHints(2); break;
+            case Item.MISTAKES_0: fBuyMistakes(mistakes[0].addCount); break;
+            case Item.MISTAKES_1: fBuyMistakes(mistakes[1].addCount); break;
+            case Item.MISTAKES_2: fBuyMistakes(mistakes[2].addCount); break;
+            case Item.GOLD_0: fBuyMoney(purchaseId[0]); break;
+            case Item.GOLD_1: fBuyMoney(purchaseId[1]); break;
+            case Item.GOLD_2: fBuyMoney(purchaseId[2]); break;
             // Back and video return early, so they play no sound, check no trophy and do not hide
             // buttons.
-            case 11: fBack(); return;
-            case 12: fFreeMoney();  return;
+            case Item.BACK: fBack(); return;
+            case Item.FREE_MONEY: fFreeMoney();  return;
         }  
         AudioManager.gate.fPlaySound(AudioKeys.trophies);
         // Достижение ОС
@@ -184,8 +184,8 @@ public class Shop_ButtonEngine : MonoBehaviour, IVideo, IBuy {
         fBuyed();
     }
 
-    void fBuyHints(int num) {
-        LVL.gate.Hints[num] += 1;
+    void fBuyHints(int hintIndex) {
+        LVL.gate.Hints[hintIndex] += 1;
         TrophiesController.fAddHints(1);
         fBuyed();
     }

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// Static coin-drop plan: which painted-cell counts spawn a coin and how many coins a board size
 /// allows.
@@ -15,7 +13,6 @@ public class SpecialMoney
     public static int moneyMax = 0;
     public static int dropSeed = 0;
 
-    static Dictionary<string, int> cd;
     /// <summary>
     /// One row per possible coin; the three columns are picked with chances 40, 35 and 25 percent.
     /// </summary>

@@ -27,10 +27,10 @@ public class Splasher : MonoBehaviour
         {
             for (int i = 0; i < splash.Length; i++)
             {
-                string way = Application.dataPath + "/../logo/splash" + (i + 1) + ".png";
-                string way2 = Application.dataPath + "/../logo/splash" + (i + 1) + ".jpg";
+                string pngWay = Application.dataPath + "/../logo/splash" + (i + 1) + ".png";
+                string jpgWay = Application.dataPath + "/../logo/splash" + (i + 1) + ".jpg";
                 // A missing file is skipped; each found image takes the next slot.
-                string curWay = File.Exists(way) ? way : (File.Exists(way2) ? way2 : string.Empty);
+                string curWay = File.Exists(pngWay) ? pngWay : (File.Exists(jpgWay) ? jpgWay : string.Empty);
                 if (curWay == string.Empty)
                     continue;
                 WWW www = new WWW("file:///" + curWay);

@@ -43,10 +43,10 @@ public class TrophiesRoom : MonoBehaviour, ISwipe
     {
         for (int i = 0; i < names.Length; i++)
         {
-            int num = page * names.Length + i;
-            if (num < TrophiesController.trophies.Length)
+            int index = page * names.Length + i;
+            if (index < TrophiesController.trophies.Length)
             {
-                Trophie trophie = TrophiesController.trophies[num];
+                Trophie trophie = TrophiesController.trophies[index];
                 names[i].text = Localizator.fGetText(trophie.key);
                 counts[i].text = Mathf.Min(trophie.amount, trophie.amountToGet) + "/" + trophie.amountToGet;
             }

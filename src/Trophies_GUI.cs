@@ -21,9 +21,9 @@ public class Trophies_GUI : MonoBehaviour
             fSave();
     }
 
-    public bool fCheck(int num)
+    public bool fCheck(int index)
     {
-        if (!fShow(num))
+        if (!fShow(index))
             return false;
         fSave();
         return true;
@@ -34,9 +34,9 @@ public class Trophies_GUI : MonoBehaviour
         trophiesWindow.SetActive(false);
     }
 
-    private bool fShow(int num)
+    private bool fShow(int index)
     {
-        Trophie trophie = TrophiesController.trophies[num];
+        Trophie trophie = TrophiesController.trophies[index];
         if (trophie.showed || !trophie.fIsReached())
             return false;
         trophie.showed = true;

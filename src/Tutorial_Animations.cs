@@ -96,8 +96,8 @@ public class Tutorial_Animations : MonoBehaviour {
 
             timer++;
 
-            // timer counts ticks, not seconds: with time 1 and frameRate 60 the direction flips
-            // every 60 unpaused ticks.
+            // timer counts ticks, not seconds: with time 1 and frameRate 25 the direction flips
+            // every 25 unpaused ticks.
             if (timer >= time * Const.frameRate) {
                 if (target == min) {
                     target = max;
@@ -198,7 +198,7 @@ public class Tutorial_Animations : MonoBehaviour {
         Vector3 target = steps[1];
 
         //индекс
-        int ii = 0;
+        int cellIndex = 0;
         //шаг
         int timer = 0;
 
@@ -213,12 +213,12 @@ public class Tutorial_Animations : MonoBehaviour {
             /*
              * Каждый раз на 0.1 сек добавляется 1 клетка
              */
-            if(target == steps[2] && timer >= (1.0f + ii * 0.1f) * Const.frameRate) {
-                if (ii < xx.Length) {
-                    Griddle.gate.cellsScript[xx[ii], yy[ii]].fTutorailShowCell(true);
+            if(target == steps[2] && timer >= (1.0f + cellIndex * 0.1f) * Const.frameRate) {
+                if (cellIndex < xx.Length) {
+                    Griddle.gate.cellsScript[xx[cellIndex], yy[cellIndex]].fTutorailShowCell(true);
                 }
 
-                ii++;
+                cellIndex++;
             }
 
             /*
@@ -247,14 +247,14 @@ public class Tutorial_Animations : MonoBehaviour {
                 V.fSetSpeed(t.localPosition, target, time);
             }
 
-            // Cycle restart: the hand jumps back, timer and ii go to 0 and the revealed cells are
+            // Cycle restart: the hand jumps back, timer and cellIndex go to 0 and the revealed cells are
             // reset, so the reveal repeats.
             if (timer >= time * 2.5f * Const.frameRate && t.localPosition == target && target == steps[3]) {
                 t.localPosition = steps[0];
                 target = steps[1];
                 V.fSetSpeed(steps[0], target, time);
                 timer = 0;
-                ii = 0;
+                cellIndex = 0;
 
                 //сброс спрайта клеток
                 for (int i = 0; i < xx.Length; i++) {
@@ -458,7 +458,7 @@ public class Tutorial_Animations : MonoBehaviour {
         Vector3 target = steps[1];
 
         //индекс
-        int ii = 0;
+        int cellIndex = 0;
         //шаг
         int timer = 0;
 
@@ -483,14 +483,14 @@ public class Tutorial_Animations : MonoBehaviour {
 
             timer++;
 
-            // Cells are marked at even steps over one second: with 4 cells and frameRate 60 the
-            // modulus is 15, so ticks 15, 30, 45 and 60. fSetEndPoint gets a 1-based index.
+            // Cells are marked at even steps over one second: with 4 cells and frameRate 25 the
+            // modulus is 6, so ticks 6, 12, 18 and 24. fSetEndPoint gets a 1-based index.
             if(target == steps[1] && timer % (int)(time / y.Length * Const.frameRate) == 0) {
-                if (ii < y.Length) {
-                    Griddle.gate.cellsScript[x, y[ii]].fSetEndPoint(ii + 1);
+                if (cellIndex < y.Length) {
+                    Griddle.gate.cellsScript[x, y[cellIndex]].fSetEndPoint(cellIndex + 1);
                 }
 
-                ii++;
+                cellIndex++;
             }
 
             if (timer >= (time + 0.5f) * Const.frameRate && t.localPosition == target && target == steps[1]) {
@@ -513,7 +513,7 @@ public class Tutorial_Animations : MonoBehaviour {
                 target = steps[1];
                 V.fSetSpeed(steps[0], target, time);
                 timer = 0;
-                ii = 0;
+                cellIndex = 0;
 
                 if(render != null)
                     render.sprite = mouses[0];

@@ -36,7 +36,7 @@ public class Zoomer : MonoBehaviour {
         //получение ширины/высоты окна.
         float width = Screen.width;
         float height = Screen.height;
-        float scale = 16.0f / 9;
+        float scale = EDITOR_WIDTH / EDITOR_HEIGHT;
 
         //если текущая ширина/высота < допустимого предела(16.0f/9), то EDITOR_HEIGTH = height
         if (width / height <= scale) {
