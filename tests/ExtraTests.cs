@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Trophies, dialogues, the mini-game, the tutorial, cheats, ads and analytics (jobs 13-18), then
+/// Trophies, dialogues, the mini-game, the tutorial, cheats, ads and analytics, then
 /// the rules of trophies, story timing and the music at a finish.
 /// </summary>
 public class ExtraTests

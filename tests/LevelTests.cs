@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 7-9: playing a level, its hints and its menu, through the example's scenes.
+/// Playing a level, its hints and its menu, through the example's scenes.
 /// </summary>
 public class LevelTests
 {

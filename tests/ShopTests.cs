@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The shop, lives and freemium levels (jobs 10-12), then the rules of purchases, billing and the
+/// The shop, lives and freemium levels, then the rules of purchases, billing and the
 /// video reward.
 /// </summary>
 public class ShopTests
