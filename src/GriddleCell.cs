@@ -238,7 +238,7 @@ public class GriddleCell : MonoBehaviour {
 		Color target = new Color(1f, 1f, 1f, 0f);
 		Value fade = new Value();
 		fade.fSetSpeed(cell.color, target, 0.6f);
-		// 0.6 × frameRate steps; at 25 fps that is 15 steps, then the cell is reset to empty
+		// 0.6 × frameRate steps; at 25 fps that is 16 (0.6f × 25 is just over 15), then the cell is reset to empty
 		// white.
 		for(float i = 0; i < 0.6f*Const.frameRate; i++) {
 			cell.color = fade.fMoveTowards(cell.color, target);
